@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CreateAssets : MonoBehaviour 
+{ 
+	public ItemPrefabs itemPrefs;
+}

@@ -1,0 +1,28 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Explicit values keep each position's number fixed even if members are reordered.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top = 0,
+        Bottom = 1,
+        TopLeft = 2,
+        TopRight = 3,
+        BottomLeft = 4,
+        BottomRight = 5,
+        Center = 6
+    }
+
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female
+    }
+
+    public enum NativeAdType
+    {
+        CustomTemplate
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName="SKIN", menuName="Inventory/Item/SKIN")]
+[System.Serializable]
+public class SKIN:Item 
+{
+	public int BTCPrice;
+}
