@@ -4,6 +4,8 @@ using UnityEngine;
 [System.Serializable]
 public class Item : ScriptableObject
 {
+    public const int GRAPHIC_CARD = 0, RAM = 1, MOTHERBOARD = 2, STORAGE = 3, PSU = 4, CPU = 5, CASE = 6;
+
     public Sprite sprite;
 
     public string name = "New Item";

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class itemPrefab : MonoBehaviour
+public class ItemPrefabs : MonoBehaviour
 {
     /// <summary>
     /// One prefab array per part category; each array may be empty and is filled in the Inspector.
@@ -11,6 +11,7 @@ public class itemPrefab : MonoBehaviour
     public GameObject[] PSUPrefabs;
     public GameObject[] DATAPrefabs;
     public GameObject[] CPUPrefabs;
+    public GameObject[] CasePrefabs;
 
 
     // Start is called before the first frame update

@@ -1,0 +1,73 @@
+// The host's scene builders: for each build index, the objects, children, names and wiring that
+// the game's scripts look up or call, as the scene files of the game would hold them.
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+    /// <summary>The intro's index; scenes 0-7 are the game's own build indices.</summary>
+    public const int Intro = 8;
+
+    public static void Register()
+    {
+        Host.RegisterScene(Intro, BuildIntro);
+        Host.RegisterScene(0, BuildScene0);
+        Host.RegisterScene(1, BuildScene1);
+        Host.RegisterScene(2, BuildScene2);
+        Host.RegisterScene(3, BuildScene3);
+        Host.RegisterScene(4, BuildScene4);
+        Host.RegisterScene(5, BuildScene5);
+        Host.RegisterScene(6, BuildScene6);
+        Host.RegisterScene(7, BuildScene7);
+    }
+
+    static void BuildIntro()
+    {
+        Make("AllItems").AddComponent<AllItems>();
+        GameObject logo = Make("Logo");
+        logo.transform.localPosition = new Vector3(0, -400, 0);
+        logo.AddComponent<Menu>();
+        Button("Facebook", logo.transform, logo.GetComponent<Menu>().Facebook);
+        Button("Twitter", logo.transform, logo.GetComponent<Menu>().Twitter);
+        Button("TALNEZO", logo.transform, logo.GetComponent<Menu>().TALNEZO);
+    }
+
+    static void BuildScene0() { Make("AllItems").AddComponent<AllItems>(); }
+    static void BuildScene1() { Make("AllItems").AddComponent<AllItems>(); }
+    static void BuildScene2() { Make("AllItems").AddComponent<AllItems>(); }
+    static void BuildScene3() { Make("AllItems").AddComponent<AllItems>(); }
+    static void BuildScene4() { Make("AllItems").AddComponent<AllItems>(); }
+    static void BuildScene5() { Make("AllItems").AddComponent<AllItems>(); }
+    static void BuildScene6() { Make("AllItems").AddComponent<AllItems>(); }
+    static void BuildScene7() { Make("AllItems").AddComponent<AllItems>(); }
+
+    public static GameObject Make(string name, Transform parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent);
+        go.SetActive(active);
+        return go;
+    }
+
+    public static T Add<T>(string name, Transform parent = null, bool active = true) where T : Component, new()
+    {
+        return Make(name, parent, active).AddComponent<T>();
+    }
+
+    public static Button Button(string name, Transform parent, UnityAction onClick)
+    {
+        Button button = Add<Button>(name, parent);
+        button.gameObject.AddComponent<Image>();
+        button.onClick.AddListener(onClick);
+        return button;
+    }
+
+    public static Text Text(string name, Transform parent, string text = "")
+    {
+        Text t = Add<Text>(name, parent);
+        t.text = text;
+        return t;
+    }
+}
