@@ -34,14 +34,65 @@ public static partial class Scenes
         Button("TALNEZO", logo.transform, logo.GetComponent<Menu>().TALNEZO);
     }
 
-    static void BuildScene0() { Make("AllItems").AddComponent<AllItems>(); }
-    static void BuildScene1() { Make("AllItems").AddComponent<AllItems>(); }
-    static void BuildScene2() { Make("AllItems").AddComponent<AllItems>(); }
-    static void BuildScene3() { Make("AllItems").AddComponent<AllItems>(); }
-    static void BuildScene4() { Make("AllItems").AddComponent<AllItems>(); }
-    static void BuildScene5() { Make("AllItems").AddComponent<AllItems>(); }
-    static void BuildScene6() { Make("AllItems").AddComponent<AllItems>(); }
-    static void BuildScene7() { Make("AllItems").AddComponent<AllItems>(); }
+    /// <summary>The menu of scenes 0 and 1: the Dropdown1 object with its container of buttons
+    /// (child 1 the benchmark button) and the two doors.</summary>
+    static Dropdown1 Menu()
+    {
+        Dropdown1 menu = Add<Dropdown1>("Menu", null, true);
+        menu.gameObject.AddComponent<Image>();
+        Transform container = Make("MenuList", menu.transform, false).transform;
+        container.localScale = new Vector3(1, 0, 0);
+        Button("Build", container, menu.Build);
+        Button("Benchmark", container, menu.Benchmark);
+        Button("Store", container, menu.Store);
+        Button("Web", container, menu.Web);
+        Button("Email", container, menu.Email);
+        Button("Quit", container, menu.Quit);
+        Button("CloseMenu", container, menu.Close);
+        menu.SwooshSound = menu.gameObject.AddComponent<AudioSource>();
+        menu.doorAnimL = Add<Animator>("DoorL");
+        menu.doorAnimR = Add<Animator>("DoorR");
+        return menu;
+    }
+
+    /// <summary>The calendar, with its date text and the next-day button.</summary>
+    static Date Calendar(Dropdown1 menu)
+    {
+        Date date = Add<Date>("Calendar");
+        date.dateText = Text("Date", date.transform);
+        date.MenuScript = menu;
+        Button("NextDay", date.transform, date.NextDay);
+        return date;
+    }
+
+    /// <summary>The web screens' way out: one button a handler of Exit.</summary>
+    static Exit ExitButtons(params string[] names)
+    {
+        Exit exit = Add<Exit>("Exit");
+        foreach (string name in names)
+        {
+            Button(name, exit.transform, (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), exit, name));
+        }
+        return exit;
+    }
+
+    static void BuildScene3()
+    {
+        Make("AllItems").AddComponent<AllItems>();
+        ExitButtons("Eshop", "EMail", "Events", "DarkWeb", "MainLoad");
+    }
+
+    static void BuildScene6()
+    {
+        Make("AllItems").AddComponent<AllItems>();
+        ExitButtons("MainLoad");
+    }
+
+    static void BuildScene7()
+    {
+        Make("AllItems").AddComponent<AllItems>();
+        ExitButtons("MainLoad");
+    }
 
     public static GameObject Make(string name, Transform parent = null, bool active = true)
     {

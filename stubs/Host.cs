@@ -33,6 +33,8 @@ namespace UnityEngine
             finally { loading = false; }
             foreach (GameObject go in objects.ToList())
                 if (!before.Contains(go) && go.transform.parent == null) go.Activate();
+            foreach (GameObject go in objects.ToList())
+                foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList()) mb.Begin();
         }
 
         public static void Frame(float deltaTime)

@@ -92,7 +92,7 @@ namespace UnityEngine.UI
         string current = "";
         public UnityEvent<string> onValueChanged = new UnityEvent<string>();
         public UnityEvent<string> onEndEdit = new UnityEvent<string>();
-        public string text { get { return current; } set { if (current != value) { current = value ?? ""; onValueChanged.Invoke(current); } } }
+        public string text { get { return current; } set { value = value ?? ""; if (current != value) { current = value; onValueChanged.Invoke(value); } } }
     }
 
     public class Dropdown : Selectable

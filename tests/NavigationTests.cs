@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class NavigationTests : GameTest
+{
+    static int Scene { get { return SceneManager.GetActiveScene().buildIndex; } }
+
+    [Fact]
+    public void TheIntroMovesTheLogoOpensTheShopAndItsButtonsOpenAddresses()
+    {
+        Open(Scenes.Intro);
+        Transform logo = GameObject.Find("Logo").transform;
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { Player.Tap("Facebook"); Player.Tap("Twitter"); Player.Tap("TALNEZO"); }
+        finally { Console.SetOut(console); }
+
+        Player.Wait(1);
+        Assert.InRange(logo.localPosition.y, 35, 45);
+        Assert.Equal(Scenes.Intro, Scene);
+        Player.Wait(1.5f);
+        Assert.Equal(1, Scene);
+        Assert.Contains("open https://www.facebook.com/", output.ToString());
+        Assert.Contains("open https://twitter.com/", output.ToString());
+        Assert.Contains("open http://www.samplestudio.example/", output.ToString());
+    }
+
+    [Fact]
+    public void TheMenuOpensAndClosesWithItsAnimation()
+    {
+        Open(1);
+        Player.Tap("Menu");
+        Transform list = GameObject.Find("MenuList").transform;
+        Player.Wait(0.5f);
+        Assert.Equal(1, list.localScale.y);
+
+        Player.Tap("CloseMenu");
+        Player.Wait(0.5f);
+        Assert.False(list.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EveryScreenIsReachedAndLeft()
+    {
+        Open(1);
+        Player.Tap("Menu");
+        Player.Tap("Build");
+        Assert.Equal(1, Scene);
+        Player.Wait(1);
+        Assert.Equal(0, Scene);
+        Assert.True(GameObject.Find("DoorL").GetComponent<Animator>().GetBool("Open"));
+        Player.Wait(1.5f);
+        Assert.Null(GameObject.Find("DoorL"));
+
+        foreach (string[] path in new[] { new[] { "Web", "Eshop" }, new[] { "Web", "Events" }, new[] { "Web", "DarkWeb" }, new[] { "Web", "EMail" }, new[] { "Email" } })
+        {
+            Player.Tap("Menu");
+            foreach (string button in path) Player.Tap(button);
+            Assert.NotEqual(0, Scene);
+            Player.Tap("MainLoad");
+            Assert.Equal(0, Scene);
+        }
+        Player.Tap("Menu");
+        Player.Tap("Store");
+        Player.Wait(1);
+        Assert.Equal(1, Scene);
+        Player.Tap("Menu");
+        Player.Tap("Quit");
+        Assert.True(Host.QuitRequested);
+    }
+
+    [Theory]
+    [InlineData(0, false)]
+    [InlineData(1, true)]
+    [InlineData(11, true)]
+    [InlineData(12, false)]
+    [InlineData(101, true)]
+    [InlineData(104, true)]
+    [InlineData(105, false)]
+    public void TheBenchmarkButtonIsEnabledOnlyOnAContestDay(int eventCode, bool enabled)
+    {
+        PlayerPrefs.SetInt("year", 2008);
+        PlayerPrefs.SetInt("month", 3);
+        PlayerPrefs.SetInt("day", 2);
+        var events = new int[32];
+        events[2] = eventCode;
+        PlayerPrefsX.SetIntArray("MonthEvents", events);
+        Open(0);
+        Player.Tap("Menu");
+
+        Assert.Equal(enabled, Player.Find("Benchmark").GetComponent<Button>().interactable);
+        if (enabled)
+        {
+            Player.Tap("Benchmark");
+            Assert.Equal(2, Scene);
+        }
+    }
+}
