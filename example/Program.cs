@@ -23,6 +23,7 @@ public static class Program
             catch (Exception e)
             {
                 Console.WriteLine("error: " + e.Message);
+                Console.Error.WriteLine(e);
             }
         }
     }

@@ -115,6 +115,15 @@ public static partial class Scenes
         return button;
     }
 
+    /// <summary>A prefab: an active object kept under an inactive holder, so that only its
+    /// copies run.</summary>
+    public static GameObject Template(string name)
+    {
+        GameObject holder = GameObject.Find("Templates") ?? Make("Templates");
+        holder.SetActive(false);
+        return Make(name, holder.transform);
+    }
+
     public static Text Text(string name, Transform parent, string text = "")
     {
         Text t = Add<Text>(name, parent);

@@ -1,6 +1,7 @@
 // Stand-in for Unity's UI components (UnityEngine.UI), events (UnityEngine.Events) and pointer
 // input (UnityEngine.EventSystems): they keep their values and call their listeners; setting a
 // value from code fires onValueChanged when it changes, as in Unity. Nothing is drawn.
+using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -9,18 +10,44 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public class UnityEvent
+    /// <summary>A copied object's events call the copies of the components they pointed at.</summary>
+    public abstract class UnityEventBase
+    {
+        internal abstract UnityEventBase Remapped(Func<object, object> map);
+
+        internal static T Retarget<T>(T call, Func<object, object> map) where T : Delegate
+        {
+            object target = map(call.Target);
+            return target == call.Target ? call : (T)Delegate.CreateDelegate(typeof(T), target, call.Method);
+        }
+    }
+
+    public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
+
+        internal override UnityEventBase Remapped(Func<object, object> map)
+        {
+            var copy = new UnityEvent();
+            foreach (UnityAction call in listeners) copy.listeners.Add(Retarget(call, map));
+            return copy;
+        }
     }
 
-    public class UnityEvent<T0>
+    public class UnityEvent<T0> : UnityEventBase
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in listeners.ToArray()) call(arg0); }
+
+        internal override UnityEventBase Remapped(Func<object, object> map)
+        {
+            var copy = new UnityEvent<T0>();
+            foreach (UnityAction<T0> call in listeners) copy.listeners.Add(Retarget(call, map));
+            return copy;
+        }
     }
 }
 
