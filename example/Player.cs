@@ -40,10 +40,12 @@ public static class Player
     public static string Show()
     {
         var screen = new StringBuilder();
-        foreach (GameObject go in Host.Objects.Where(g => g.activeInHierarchy))
+        foreach (GameObject go in Host.Objects.Where(g => g.activeInHierarchy && !ScaledAway(g.transform)))
         {
             Text text = go.GetComponent<Text>();
             if (text != null && text.enabled && text.text.Length > 0) screen.AppendLine(go.name + ": " + text.text.Replace("\n", " | "));
+            ItemFrame frame = go.GetComponent<ItemFrame>();
+            if (frame != null && frame.item != null && frame.item.type != -1) screen.AppendLine(go.name + ": " + frame.item.name);
             InputField field = go.GetComponent<InputField>();
             if (field != null) screen.AppendLine(go.name + " [" + field.text + "]");
             Button button = go.GetComponent<Button>();
@@ -58,6 +60,12 @@ public static class Player
         return screen.ToString();
     }
 
+    /// <summary>Whether a window it stands in is scaled down to nothing.</summary>
+    static bool ScaledAway(Transform t)
+    {
+        return t != null && (t.localScale.x == 0 || t.localScale.y == 0 || ScaledAway(t.parent));
+    }
+
     /// <summary>The k-th active object of a name written NAME or NAME#k (k from 1).</summary>
     public static GameObject Find(string nameAndNumber)
     {
@@ -70,9 +78,13 @@ public static class Player
 
     public static void Tap(string name)
     {
-        GameObject target = Find(name);
+        Tap(Find(name));
+    }
+
+    public static void Tap(GameObject target)
+    {
         Button button = target.GetComponent<Button>();
-        if (button != null && !button.interactable) throw new InvalidOperationException(name + " is disabled");
+        if (button != null && !button.interactable) throw new InvalidOperationException(target.name + " is disabled");
         IPointerDownHandler handler = target.GetComponent<IPointerDownHandler>();
         if (handler != null) handler.OnPointerDown(new PointerEventData());
         if (button != null) button.onClick.Invoke();

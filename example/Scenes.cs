@@ -124,7 +124,7 @@ public static partial class Scenes
         return Make(name, holder.transform);
     }
 
-    public static Text Text(string name, Transform parent, string text = "")
+    public static Text Text(string name, Transform parent = null, string text = "")
     {
         Text t = Add<Text>(name, parent);
         t.text = text;

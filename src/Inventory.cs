@@ -82,8 +82,10 @@ public class Inventory : MonoBehaviour
         AllItems.instance.ItemsInInventory[7].Add(AllItems.instance.allItems[7][1]);
         AllItems.instance.money += 1000;
         AllItems.instance.SaveMoney();
+        AllItems.instance.SaveItemInventory();
 
-        SpawnItems();
+        // Reloads the screen so that the inventory buttons are made again with the new parts.
+        SceneManager.LoadScene(0);
     }
 
     /// <summary>
