@@ -455,7 +455,7 @@ public class AllItems : MonoBehaviour
         ItemsInSlots = IncreaseItemListArraySize(ItemsInSlots, 3);
         ItemsInSlots = IncreaseItemListArraySize(ItemsInSlots, 3);
         for (int i = 0; i < ItemsInSlots.Count; i++) {
-            ItemsInSlots[i] = IncreaseItemArraySize(ItemsInSlots[i], 12);
+            ItemsInSlots[i] = IncreaseItemArraySize(ItemsInSlots[i], 13);
         }
         SaveBitcoins();
         SaveMoney();

@@ -206,14 +206,14 @@ public class BitcoinManager : MonoBehaviour
 			} 
 			else if (DateScript.month - DidBenchmarkMonth < 2) 
 			{
-				if(DateScript.day + (DateScript.monthExample[DidBenchmarkMonth] - DidBenchmarkDay) + DateScript.day <= 3)
+				if(DateScript.day + (DateScript.monthExample[DidBenchmarkMonth] - DidBenchmarkDay) <= 3)
 				{
 					bonusss+=50;
 				}
 			}
 		}else if (DateScript.month == 1 ) 
 		{
-			if(DateScript.day + (DateScript.monthExample[DidBenchmarkMonth] - DidBenchmarkDay) + DateScript.day <= 7)
+			if(DateScript.day + (DateScript.monthExample[DidBenchmarkMonth] - DidBenchmarkDay) <= 7)
 			{
 				bonusss+=50;
 			}

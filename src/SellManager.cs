@@ -56,7 +56,7 @@ public class SellManager : MonoBehaviour
 				Debug.Log ("--//--" + BoughtMonth + " ;" + item.boughtPrice);
 				// A purchase in the previous month counts the days left in that month through
 				// DateScript.monthExample, indexed by the month number.
-				if (day + (DateScript.monthExample [BoughtMonth] - BoughtDay) + day <= 7)
+				if (day + (DateScript.monthExample [BoughtMonth] - BoughtDay) <= 7)
 				{
 					income = item.boughtPrice;
 				} else
@@ -72,7 +72,7 @@ public class SellManager : MonoBehaviour
 		}
 		else if (month == 1)
 		{
-			if (day + (DateScript.monthExample [BoughtMonth] - BoughtDay) + day <= 7)
+			if (day + (DateScript.monthExample [BoughtMonth] - BoughtDay) <= 7)
 			{
 				income = item.boughtPrice;
 			} else
