@@ -11,17 +11,16 @@ public class PartPrefabs : MonoBehaviour
     void Awake()
     {
         Item[][] all = AllItems.instance.allItems.ToArray();
-        Transform holder = Scenes.Make("Prefabs", transform, false).transform;
-        Prefabs.GPUPrefabs = Parts<GraphicsCardInfo>(holder, "GPU", all[0].Length);
-        Prefabs.RAMPrefabs = Parts<RAMInfo>(holder, "RAM", all[1].Length);
-        Prefabs.MOBOPrefabs = Parts<MotherboardInfo>(holder, "Mobo", all[2].Length);
-        Prefabs.DATAPrefabs = Parts<DATAInfo>(holder, "DATA", all[3].Length);
-        Prefabs.PSUPrefabs = Parts<PSUInfo>(holder, "PSU", all[4].Length);
-        Prefabs.CPUPrefabs = Parts<ProcessorInfo>(holder, "CPU", all[5].Length);
+        Prefabs.GPUPrefabs = Parts<GraphicsCardInfo>("GPU", all[0].Length);
+        Prefabs.RAMPrefabs = Parts<RAMInfo>("RAM", all[1].Length);
+        Prefabs.MOBOPrefabs = Parts<MotherboardInfo>("Mobo", all[2].Length);
+        Prefabs.DATAPrefabs = Parts<DATAInfo>("DATA", all[3].Length);
+        Prefabs.PSUPrefabs = Parts<PSUInfo>("PSU", all[4].Length);
+        Prefabs.CPUPrefabs = Parts<ProcessorInfo>("CPU", all[5].Length);
         Prefabs.CasePrefabs = new GameObject[all[6].Length + 1];
         for (int i = 1; i < Prefabs.CasePrefabs.Length; i++)
         {
-            GameObject part = Part<Index>(holder, "Case");
+            GameObject part = Part<Index>("Case");
             Scenes.Add<Image>("Front", part.transform);
             Scenes.Add<Image>("Panel", part.transform);
             Prefabs.CasePrefabs[i] = part;
@@ -30,20 +29,20 @@ public class PartPrefabs : MonoBehaviour
         AllItems.instance.TransferToItemPrefs();
     }
 
-    static GameObject[] Parts<T>(Transform holder, string tag, int count) where T : Component, new()
+    static GameObject[] Parts<T>(string tag, int count) where T : Component, new()
     {
         var parts = new GameObject[count + 1];
         for (int i = 1; i <= count; i++)
         {
-            parts[i] = Part<T>(holder, tag);
+            parts[i] = Part<T>(tag);
             parts[i].AddComponent<PowerInfo>();
         }
         return parts;
     }
 
-    static GameObject Part<T>(Transform holder, string tag) where T : Component, new()
+    static GameObject Part<T>(string tag) where T : Component, new()
     {
-        GameObject part = Scenes.Make(tag, holder);
+        GameObject part = Scenes.Template(tag);
         part.tag = tag;
         part.AddComponent<T>();
         part.AddComponent<Image>();

@@ -115,13 +115,12 @@ public static partial class Scenes
         return button;
     }
 
-    /// <summary>A prefab: an active object kept under an inactive holder, so that only its
-    /// copies run.</summary>
+    /// <summary>A prefab: its scripts run only in its copies.</summary>
     public static GameObject Template(string name)
     {
-        GameObject holder = GameObject.Find("Templates") ?? Make("Templates");
-        holder.SetActive(false);
-        return Make(name, holder.transform);
+        GameObject template = Make(name);
+        Host.MarkPrefab(template);
+        return template;
     }
 
     public static Text Text(string name, Transform parent = null, string text = "")

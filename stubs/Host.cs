@@ -15,7 +15,11 @@ namespace UnityEngine
         internal static int activeScene = -1;
 
         public static bool QuitRequested { get; internal set; }
-        public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
+        public static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.IsPrefab).ToList(); } }
+
+        /// <summary>Makes an object and its children a prefab: its scripts don't run and it is not
+        /// part of the scene, but it can be looked into and copied.</summary>
+        public static void MarkPrefab(GameObject go) { go.prefab = true; }
 
         public static void RegisterScene(int buildIndex, Action build) { builders[buildIndex] = build; }
 
@@ -42,7 +46,7 @@ namespace UnityEngine
             if (pending.HasValue) Load(pending.Value);
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            foreach (GameObject go in objects.ToList())
+            foreach (GameObject go in objects.Where(g => !g.IsPrefab).ToList())
                 foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
                 {
                     if (pending.HasValue) break;

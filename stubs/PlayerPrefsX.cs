@@ -12,8 +12,9 @@ public static class PlayerPrefsX
 
     static string[] Parts(string key)
     {
-        string raw = PlayerPrefs.GetString(key, null);
-        return raw == null ? null : raw.Length == 0 ? new string[0] : raw.Split('\n');
+        if (!PlayerPrefs.HasKey(key)) return null;
+        string raw = PlayerPrefs.GetString(key);
+        return raw.Length == 0 ? new string[0] : raw.Split('\n');
     }
 
     public static int[] GetIntArray(string key) { return GetIntArray(key, 0, 0); }

@@ -70,7 +70,7 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { string v = Get(key); return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture); }
         public static float GetFloat(string key, float defaultValue = 0) { string v = Get(key); return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture); }
-        public static string GetString(string key, string defaultValue = "") { return Get(key) ?? defaultValue; }
+        public static string GetString(string key, string defaultValue = "") { return Get(key) ?? defaultValue ?? ""; }
         public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
         public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, value); }
