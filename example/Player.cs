@@ -61,7 +61,7 @@ public static class Player
     }
 
     /// <summary>Whether a window it stands in is scaled down to nothing.</summary>
-    static bool ScaledAway(Transform t)
+    public static bool ScaledAway(Transform t)
     {
         return t != null && (t.localScale.x == 0 || t.localScale.y == 0 || ScaledAway(t.parent));
     }

@@ -10,9 +10,7 @@ public class BenchmarkTests : BuildScreenTest
     /// <summary>Builds the working PC, then opens the benchmark on a day of the given event.</summary>
     static void EnterWithWorkingPC(int eventCode)
     {
-        PlayerPrefs.SetInt("year", 2008);
-        PlayerPrefs.SetInt("month", 6);
-        PlayerPrefs.SetInt("day", 1);
+        SetDate(2008, 6, 1);
         StartWith(WorkingPC);
         InstallWorkingPC();
         PlayerPrefs.SetInt("dayEvent", eventCode);

@@ -9,9 +9,7 @@ public class DateTests : GameTest
 
     static void StartOn(int year, int month, int day)
     {
-        PlayerPrefs.SetInt("year", year);
-        PlayerPrefs.SetInt("month", month);
-        PlayerPrefs.SetInt("day", day);
+        SetDate(year, month, day);
         Open(0);
     }
 

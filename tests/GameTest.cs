@@ -21,6 +21,14 @@ public abstract class GameTest : IDisposable
         UnityEngine.Random.InitState(1);
     }
 
+    /// <summary>Sets the game's date, as the calendar keeps it.</summary>
+    protected static void SetDate(int year, int month, int day)
+    {
+        PlayerPrefs.SetInt("year", year);
+        PlayerPrefs.SetInt("month", month);
+        PlayerPrefs.SetInt("day", day);
+    }
+
     /// <summary>Loads a scene as the game does and runs its first frame.</summary>
     protected static void Open(int scene)
     {

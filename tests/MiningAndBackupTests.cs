@@ -10,9 +10,7 @@ public class MiningAndBackupTests : BuildScreenTest
 
     static void StartMiningOn(int year, int month, int day, params (int, int)[] parts)
     {
-        PlayerPrefs.SetInt("year", year);
-        PlayerPrefs.SetInt("month", month);
-        PlayerPrefs.SetInt("day", day);
+        SetDate(year, month, day);
         PlayerPrefs.SetInt("didBenchmarkDate", 20070101);
         StartWith(parts);
         InstallWorkingPC();
@@ -97,9 +95,7 @@ public class MiningAndBackupTests : BuildScreenTest
     [Fact]
     public void TheMonthlyBackupBringsBackTheEarlierState()
     {
-        PlayerPrefs.SetInt("year", 2008);
-        PlayerPrefs.SetInt("month", 1);
-        PlayerPrefs.SetInt("day", 31);
+        SetDate(2008, 1, 31);
         StartWith((0, 1), (5, 1));
         Player.Tap("Backup");
         Assert.Equal("你还没有备份。 备份每个月的第一天完成", Shown("BackupInfo"));

@@ -84,9 +84,7 @@ public class NavigationTests : GameTest
     [InlineData(105, false)]
     public void TheBenchmarkButtonIsEnabledOnlyOnAContestDay(int eventCode, bool enabled)
     {
-        PlayerPrefs.SetInt("year", 2008);
-        PlayerPrefs.SetInt("month", 3);
-        PlayerPrefs.SetInt("day", 2);
+        SetDate(2008, 3, 2);
         var events = new int[32];
         events[2] = eventCode;
         PlayerPrefsX.SetIntArray("MonthEvents", events);

@@ -8,9 +8,7 @@ public class PartTradeTests : BuildScreenTest
     /// <summary>Owns a GPU bought on a date and opens the sell window of it on another date.</summary>
     static void SellGPUBoughtOn(int buyDate, int year, int month, int day)
     {
-        PlayerPrefs.SetInt("year", year);
-        PlayerPrefs.SetInt("month", month);
-        PlayerPrefs.SetInt("day", day);
+        SetDate(year, month, day);
         StartWith((0, 5));
         AllItems.instance.ItemsInInventory[0][0].buyDate = buyDate;
         AllItems.instance.ItemsInInventory[0][0].boughtPrice = 200;

@@ -34,9 +34,7 @@ public class ShopTests : GameTest
     [Fact]
     public void OnlyPartsReleasedByTodayAreOnSale()
     {
-        PlayerPrefs.SetInt("year", 2008);
-        PlayerPrefs.SetInt("month", 6);
-        PlayerPrefs.SetInt("day", 20);
+        SetDate(2008, 6, 20);
         Open(1);
 
         string[] gpus = AllItems.instance.AvailableItems[0].Select(p => p.name).ToArray();
