@@ -80,8 +80,9 @@ namespace UnityEngine
         static System.Random source = new System.Random();
         public static void InitState(int seed) { source = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
-        public static float value { get { return (float)source.NextDouble(); } }
+        public static float Range(float min, float max) { return min + value * (max - min); }
+        /// <summary>From 0 to 1, both included.</summary>
+        public static float value { get { return (float)(source.Next() / (double)(int.MaxValue - 1)); } }
     }
 
     public static class Time
