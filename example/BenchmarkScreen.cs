@@ -9,8 +9,7 @@ public static partial class Scenes
     static void BuildScene2()
     {
         Make("AllItems").AddComponent<AllItems>();
-        ItemPrefabs prefabs = Add<ItemPrefabs>("ItemPrefs");
-        Add<PartPrefabs>("PrefabMaker").Prefabs = prefabs;
+        ItemPrefabs prefabs = ItemPrefs();
         Benchmark bench = Add<Benchmark>("Benchmark");
         bench.ItemPrefs = prefabs.gameObject;
         bench.PlaceToSpawnParts = Make("PlayerParts");

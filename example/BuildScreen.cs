@@ -328,27 +328,35 @@ public static partial class Scenes
         unbox.ScreenTint = Make("ScreenTint", null, false);
         unbox.ShippmentButton = unbox.UnboxIcon;
         unbox.PartFromBox = Make("PartFromBox", null, false);
-        GameObject crowbarCrate = Make("CrowbarCrate", null, false);
-        unbox.Unboxing1_Front = Make("CrateFront", crowbarCrate.transform);
-        Text("UnboxedPart", unbox.Unboxing1_Front.transform);
-        unbox.Anim1_Crowbar = Add<Animator>("Crowbar", crowbarCrate.transform);
-        unbox.Anim1_Panel = Add<Animator>("CratePanel", crowbarCrate.transform);
-        unbox.Box1PartAnim = Frame("CratePart", crowbarCrate.transform).gameObject.AddComponent<Animator>();
-        unbox.Box1PartAnim.gameObject.SetActive(false);
+        Transform crate = Crate("CrowbarCrate", "Crowbar", "Crate");
+        unbox.Unboxing1_Front = crate.GetChild(0).gameObject;
+        unbox.Anim1_Crowbar = crate.GetChild(1).GetComponent<Animator>();
+        unbox.Anim1_Panel = crate.GetChild(2).GetComponent<Animator>();
+        unbox.Box1PartAnim = crate.GetChild(3).GetComponent<Animator>();
         unbox.OpenBoxConfirm = Button("OpenCrate", null, unbox.PressedOnScreenUnboxing).gameObject;
         unbox.OpenBoxConfirm.SetActive(false);
-        GameObject knifeBox = Make("KnifeBox", null, false);
-        unbox.Unboxing2_Front = Make("BoxFront", knifeBox.transform);
-        Text("UnboxedPart", unbox.Unboxing2_Front.transform);
-        unbox.Anim2_Knife = Add<Animator>("Knife", knifeBox.transform);
-        unbox.Anim2_Panel = Add<Animator>("BoxPanel", knifeBox.transform);
-        unbox.Box2PartAnim = Frame("BoxPart", knifeBox.transform).gameObject.AddComponent<Animator>();
-        unbox.Box2PartAnim.gameObject.SetActive(false);
+        Transform box = Crate("KnifeBox", "Knife", "Box");
+        unbox.Unboxing2_Front = box.GetChild(0).gameObject;
+        unbox.Anim2_Knife = box.GetChild(1).GetComponent<Animator>();
+        unbox.Anim2_Panel = box.GetChild(2).GetComponent<Animator>();
+        unbox.Box2PartAnim = box.GetChild(3).GetComponent<Animator>();
         unbox.OpenBoxConfirm2 = Button("OpenBox", null, unbox.PressedOnScreenUnboxing).gameObject;
         unbox.OpenBoxConfirm2.SetActive(false);
         unbox.UnboxingSound1a = unbox.gameObject.AddComponent<AudioSource>();
         unbox.UnboxingSound1b = unbox.gameObject.AddComponent<AudioSource>();
         unbox.UnboxingSound2b = unbox.gameObject.AddComponent<AudioSource>();
+    }
+
+    /// <summary>An unboxing: child 0 its front with the part's name, 1 the tool, 2 the panel and 3
+    /// the part that comes out.</summary>
+    static Transform Crate(string name, string tool, string part)
+    {
+        Transform crate = Make(name, null, false).transform;
+        Text("UnboxedPart", Make(part + "Front", crate).transform);
+        Add<Animator>(tool, crate);
+        Add<Animator>(part + "Panel", crate);
+        Frame(part + "Part", crate).gameObject.AddComponent<Animator>().gameObject.SetActive(false);
+        return crate;
     }
 
     static MuteUnmute Sound()

@@ -65,6 +65,14 @@ public static partial class Scenes
         return date;
     }
 
+    /// <summary>The part prefabs, made and filled once AllItems is awake.</summary>
+    static ItemPrefabs ItemPrefs()
+    {
+        ItemPrefabs prefabs = Add<ItemPrefabs>("ItemPrefs");
+        Add<PartPrefabs>("PrefabMaker").Prefabs = prefabs;
+        return prefabs;
+    }
+
     /// <summary>The web screens' way out: one button a handler of Exit.</summary>
     static Exit ExitButtons(params string[] names)
     {

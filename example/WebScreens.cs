@@ -7,8 +7,7 @@ public static partial class Scenes
     static void BuildScene4()
     {
         Make("AllItems").AddComponent<AllItems>();
-        ItemPrefabs prefabs = Add<ItemPrefabs>("ItemPrefs");
-        Add<PartPrefabs>("PrefabMaker").Prefabs = prefabs;
+        ItemPrefabs prefabs = ItemPrefs();
         spawnParts shop = Add<spawnParts>("Eshop", null, false);
         shop.itemPrefabScript = prefabs;
         string[] categories = { "CPUs", "GPUs", "Boards", "RAMs", "Disks", "PSUs" };
