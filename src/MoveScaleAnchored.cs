@@ -1,40 +1,34 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves its object to forwardPosition and scales it to forwardScale, or back to where it started,
-/// in Update.
+/// A MoveTowards that also scales its object to forwardScale on the way forward, and back to its
+/// starting scale.
 /// </summary>
-public class MoveScaleAnchored : MonoBehaviour
+public class MoveScaleAnchored : MoveTowards
 {
-    public Vector2 forwardPosition;
     public float forwardScale = 1;
-    public float speed = 4000;
-    bool forward;
-    Vector2 startPosition;
     float startScale;
-    RectTransform rect;
 
-    void Awake()
+    protected override void Awake()
     {
-        rect = GetComponent<RectTransform>();
-        startPosition = rect.anchoredPosition;
-        startScale = rect.localScale.x;
+        base.Awake();
+        startScale = transform.localScale.x;
     }
 
-    void Update()
+    protected override void Update()
     {
-        rect.anchoredPosition = Vector2.MoveTowards(rect.anchoredPosition, forward ? forwardPosition : startPosition, speed * Time.deltaTime);
-        float scale = Mathf.MoveTowards(rect.localScale.x, forward ? forwardScale : startScale, speed / 1000 * Time.deltaTime);
-        rect.localScale = new Vector3(scale, scale, 1);
+        base.Update();
+        float scale = Mathf.MoveTowards(transform.localScale.x, moveforward ? forwardScale : startScale, speed / 1000 * Time.deltaTime);
+        transform.localScale = new Vector3(scale, scale, 1);
     }
 
     public void GoForward()
     {
-        forward = true;
+        MoveForward();
     }
 
     public void GoBack()
     {
-        forward = false;
+        MoveBackward();
     }
 }

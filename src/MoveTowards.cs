@@ -11,13 +11,13 @@ public class MoveTowards : MonoBehaviour
     Vector2 startPosition;
     RectTransform rect;
 
-    void Awake()
+    protected virtual void Awake()
     {
         rect = GetComponent<RectTransform>();
         startPosition = rect.anchoredPosition;
     }
 
-    void Update()
+    protected virtual void Update()
     {
         rect.anchoredPosition = Vector2.MoveTowards(rect.anchoredPosition, moveforward ? movePosition : startPosition, speed * Time.deltaTime);
     }

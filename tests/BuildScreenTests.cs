@@ -86,6 +86,7 @@ public class BuildScreenTests : BuildScreenTest
         Player.Tap("PC2Button");
         Player.Wait(0.5f);
         Assert.Equal(1, GameObject.Find("PC2Panel").transform.localScale.x);
+        Assert.Equal(1.5f, GameObject.Find("PC2").transform.localScale.x);
 
         Player.Tap("NextPC");
         Assert.Equal(2, Inventory.selectedPC);
