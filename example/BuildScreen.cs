@@ -26,6 +26,7 @@ public static partial class Scenes
         BitcoinManager bitcoins = Add<BitcoinManager>("Bitcoin");
         restrictions.InventoryScript = inventory;
         date.BitcoinScript = bitcoins;
+        Button("NextDay", date.transform, date.NextDay);
 
         // The inventory window, its filters and the button template.
         ui.InventoryWindow = Add<xyScaleAnim>("ItemWindow");
@@ -87,6 +88,7 @@ public static partial class Scenes
             }
             parts[pc][13].AddComponent<DeactivateSelf>();
             parts[pc][14].AddComponent<DeactivateSelf>();
+            parts[pc][15].AddComponent<DeactivateSelf>();
             Button select = parts[pc][14].AddComponent<Button>();
             select.onClick.AddListener(() => ui.PCSelected(number));
             select.onClick.AddListener(ui.PCRMoveScale[pc].GoForward);
@@ -166,8 +168,6 @@ public static partial class Scenes
         specs.itemFrame = Frame("Picture", frameHolder);
         Add<Image>("PictureShadow", frameHolder);
         Add<Image>("Enhanced", frameHolder, false);
-        specs.itemFrame.transform.GetChild(0).gameObject.AddComponent<DeactivateSelf>();
-        specs.itemFrame.transform.GetChild(1).gameObject.AddComponent<DeactivateSelf>();
         specs.NameTxt = Text("PartName", window);
         specs.PriceTxt = Text("PartPrice", window);
         specs.PowerSpectxt = Text("PartPower", window);
@@ -189,7 +189,7 @@ public static partial class Scenes
         specs.SellButton = Button("Sell", window, ui.SellPartFromWindow);
         specs.SellButtonFromInv = Button("SellFromInventory", window, ui.SellPartFromInv);
         specs.OCButton = Button("Overclock", window, ui.Overclock);
-        specs.PCInfoButton = Button("PCInfo", window, () => { });
+        specs.PCInfoButton = Button("PCInfo", window, () => ui.PCSelected(inventory.selectedPC));
 
         // The RAM slot choice.
         ui.ChooseSlot = Add<xyScaleAnim>("ChooseSlot").gameObject;
@@ -200,7 +200,7 @@ public static partial class Scenes
             SlotInfo choice = Add<SlotInfo>("SlotChoice", ui.ChooseSlot.transform, false);
             choice.interactable = true;
             choice.gameObject.AddComponent<Button>().onClick.AddListener(() => ui.ConfirmSlot(choice));
-            Frame("ChoiceFrame", choice.transform).gameObject.AddComponent<DeactivateSelf>();
+            SlotChildren(choice.transform);
             ui.SlotSelection[i] = choice.gameObject;
         }
 
@@ -227,7 +227,7 @@ public static partial class Scenes
         overclock.OCSlider.onValueChanged.AddListener(value => overclock.OnOverclockValueSlided());
         overclock.OCChancetxt = Text("OCChance", ocWindow);
         overclock.OCTDPtxt = Text("OCPower", ocWindow);
-        overclock.OverclockBoostTxt = Text("OCBoost", ocWindow).gameObject;
+        overclock.OverclockBoostTxt = Text("OCBoost", ocWindow, "Overclocking board: higher limit").gameObject;
         overclock.WonOverclock = Text("OCWon", ocWindow, "Overclock succeeded").gameObject;
         overclock.WonOverclock.SetActive(false);
         overclock.LostOverclock = Text("OCLost", ocWindow, "The part burned out").gameObject;
@@ -265,6 +265,15 @@ public static partial class Scenes
         Button("ResetPCSpecs", null, ui.ResetPCSpecs);
         Button("ResetBitcoins", null, ui.ResetBitcoins);
 
+        // The game's links, and the inventory and RAM slot choice windows' open and close.
+        Button("Rate", null, ui.Rate);
+        Button("Facebook", null, ui.GoToFacebook);
+        Button("StudioWebsite", null, ui.GoToTALNEZOWebsite);
+        Button("GameWebsite", null, ui.GoToPCArchitectWebsite);
+        Button("OpenInventory", null, () => ui.OpenWindowWithScaleAnim(inventory.ItemWindow));
+        Button("CloseInventory", inventory.ItemWindow.transform, () => ui.CloseWindowWithScaleAnim(inventory.ItemWindow));
+        Button("CloseSlotChoice", ui.ChooseSlot.transform, () => ui.CloseWindowWithScaleAnim(ui.ChooseSlot));
+
         Unboxing(inventory);
         ui.MuteScript = Sound();
         Tutorial();
@@ -279,22 +288,27 @@ public static partial class Scenes
         return field;
     }
 
-    /// <summary>A PC slot: child 0 the part picture (with the case front and panel), child 1 its
-    /// label, child 2 the enhanced mark; a tap selects it.</summary>
+    /// <summary>A PC slot; a tap selects it.</summary>
     static SlotInfo Slot(string name, Transform parent, int index, UIManager ui)
     {
         SlotInfo slot = Add<SlotInfo>(name, parent);
         slot.SlotIndex = index;
         slot.gameObject.AddComponent<Button>().onClick.AddListener(() => ui.SlotSelected(slot.gameObject));
-        ItemFrame frame = Frame("SlotPart", slot.transform);
+        ItemFrame frame = SlotChildren(slot.transform);
         frame.emptySprite = new Sprite { name = "EmptySlot" };
         frame.GetComponent<Image>().sprite = frame.emptySprite;
-        frame.gameObject.AddComponent<DeactivateSelf>();
-        frame.transform.GetChild(0).gameObject.AddComponent<DeactivateSelf>();
-        frame.transform.GetChild(1).gameObject.AddComponent<DeactivateSelf>();
-        Text("SlotLabel", slot.transform);
-        Add<Image>("Enhanced", slot.transform, false);
         return slot;
+    }
+
+    /// <summary>A slot's children, for the PC slots and the RAM slot choices: child 0 the part
+    /// picture (with the case front and panel), child 1 its label, child 2 the enhanced mark.</summary>
+    static ItemFrame SlotChildren(Transform slot)
+    {
+        ItemFrame frame = Frame("SlotPart", slot);
+        frame.gameObject.AddComponent<DeactivateSelf>();
+        Text("SlotLabel", slot);
+        Add<Image>("Enhanced", slot, false);
+        return frame;
     }
 
     static GameObject[] Variants(string name, Transform parent, int count)

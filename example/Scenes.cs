@@ -55,13 +55,12 @@ public static partial class Scenes
         return menu;
     }
 
-    /// <summary>The calendar, with its date text and the next-day button.</summary>
+    /// <summary>The calendar with its date text; the next-day button is the build screen's.</summary>
     static Date Calendar(Dropdown1 menu)
     {
         Date date = Add<Date>("Calendar");
         date.dateText = Text("Date", date.transform);
         date.MenuScript = menu;
-        Button("NextDay", date.transform, date.NextDay);
         return date;
     }
 

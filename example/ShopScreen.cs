@@ -81,13 +81,13 @@ public static partial class Scenes
     }
 
     /// <summary>A part picture: an ItemFrame with its Image, and the case front and panel
-    /// images as children 0 and 1.</summary>
+    /// images as children 0 and 1, each shown only while it has a sprite.</summary>
     static ItemFrame Frame(string name, Transform parent)
     {
         ItemFrame frame = Add<ItemFrame>(name, parent);
         frame.gameObject.AddComponent<Image>();
-        Add<Image>("Front", frame.transform);
-        Add<Image>("Panel", frame.transform);
+        Add<Image>("Front", frame.transform).gameObject.AddComponent<DeactivateSelf>();
+        Add<Image>("Panel", frame.transform).gameObject.AddComponent<DeactivateSelf>();
         return frame;
     }
 

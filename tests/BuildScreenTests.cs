@@ -13,7 +13,7 @@ public class BuildScreenTests : BuildScreenTest
         Open(1);
         Item cheap = Object.Instantiate(AllItems.instance.allItems[3][1]);
         cheap.boughtPrice = 149.99;
-        Item dear = Object.Instantiate(AllItems.instance.allItems[0][2]);
+        Item dear = Object.Instantiate(AllItems.instance.allItems[6][0]);
         dear.boughtPrice = 150;
         AllItems.instance.ItemsInBoxes.AddRange(new[] { cheap, dear });
         Open(0);
@@ -38,7 +38,7 @@ public class BuildScreenTests : BuildScreenTest
         Restart();
         Open(0);
         Assert.Empty(AllItems.instance.ItemsInBoxes);
-        Assert.Equal(dear.name.ToLower(), AllItems.instance.ItemsInInventory[0].Single().name);
+        Assert.Equal(dear.name.ToLower(), AllItems.instance.ItemsInInventory[6].Single().name);
         Assert.Equal(cheap.name.ToLower(), AllItems.instance.ItemsInInventory[3].Single().name);
     }
 
@@ -110,7 +110,9 @@ public class BuildScreenTests : BuildScreenTest
 
         InstallWorkingPC();
 
-        Player.Tap("PC1Button");
+        Player.Tap("GPUSlot");
+        Player.Tap("PCInfo");
+        Assert.Null(GameObject.Find("PartWindow"));
         Item[] slots = AllItems.instance.ItemsInSlots[0].ToArray();
         Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6 }, Enumerable.Range(0, 7).Where(i => slots[i] != null && slots[i].type == i));
         Assert.Equal((60 + 130 + 183 + 60 + 45 + 130 + 249) + " $", Shown("Budget"));
@@ -129,8 +131,13 @@ public class BuildScreenTests : BuildScreenTest
     [Fact]
     public void RemovingPutsPartsBackAndReplacingSwapsThem()
     {
-        StartWith(WorkingPC.Concat(new[] { (0, 1) }).ToArray());
+        StartWith(WorkingPC.Concat(new[] { (0, 1), (7, 1) }).ToArray());
         InstallWorkingPC();
+        Install("SkinSlot", "Carbon Skin");
+        Player.Tap("SkinSlot");
+        Player.Tap("Remove");
+        Assert.False(GameObject.Find("PC1").transform.GetChild(15).gameObject.activeSelf);
+        Assert.NotNull(PartButton("Carbon Skin"));
 
         Install("GPUSlot", "GeForce 7600 GT");
         Assert.Equal("geforce 7600 gt", AllItems.instance.ItemsInSlots[0][0].name);
@@ -143,8 +150,27 @@ public class BuildScreenTests : BuildScreenTest
         Player.Tap("PC1Button");
         Player.Tap("RemoveAll");
         Assert.All(AllItems.instance.ItemsInSlots[0], s => Assert.True(s == null || s.type == -1));
-        Assert.Equal(8, AllItems.instance.ItemsInInventory.Sum(l => l.Count));
+        Assert.Equal(9, AllItems.instance.ItemsInInventory.Sum(l => l.Count));
         Assert.Equal("0 $", Shown("Budget"));
+    }
+
+    [Fact]
+    public void ASecondRAMStickGoesInTheFreeDIMMChosen()
+    {
+        StartWith(WorkingPC.Concat(new[] { (1, 2) }).ToArray());
+        InstallWorkingPC();
+        Install("RAMSlot", "Kingston ValueRAM 2GB DDR2-800");
+        Player.Tap("CloseSlotChoice");
+        Player.Wait(0.5f);
+        Assert.True(Player.ScaledAway(GameObject.Find("ChooseSlot").transform));
+        Assert.Equal(-1, AllItems.instance.ItemsInSlots[0][7].type);
+
+        Player.Tap("Insert");
+        Assert.Equal(4, Host.Objects.Count(g => g.name == "SlotChoice" && g.activeSelf));
+        Player.Tap("SlotChoice#2");
+
+        Assert.Equal("kingston valueram 2gb ddr2-800", AllItems.instance.ItemsInSlots[0][7].name);
+        Assert.Equal("kingston valueram 2gb ddr2-800", AllItems.instance.ItemsInSlots[0][1].name);
     }
 
     [Theory]
@@ -212,6 +238,19 @@ public class BuildScreenTests : BuildScreenTest
         GameObject.Find("PartSpecs").GetComponent<SpecsManager>().PartUninsertableSpecs(PartButton("AMD Athlon 64 X2 4200+"));
         Assert.Null(GameObject.Find("Overclock"));
         Assert.Equal("amd athlon 64 x2 4200+", GameObject.Find("Picture").GetComponent<ItemFrame>().item.name);
+    }
+
+    [Fact]
+    public void TheInventoryWindowClosesAndOpens()
+    {
+        Open(0);
+        Player.Tap("CloseInventory");
+        Player.Wait(0.5f);
+        Assert.True(Player.ScaledAway(GameObject.Find("ItemWindow").transform));
+
+        Player.Tap("OpenInventory");
+        Player.Wait(0.5f);
+        Assert.Equal(1, GameObject.Find("ItemWindow").transform.localScale.x);
     }
 
     [Fact]

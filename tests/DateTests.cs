@@ -16,6 +16,9 @@ public class DateTests : GameTest
     [Fact]
     public void ANewGameStartsOnTheFirstOf2008AndTheNextDayButtonMovesItOn()
     {
+        Open(1);
+        Assert.Equal("2008-1-1", Shown);
+        Assert.Null(GameObject.Find("NextDay"));
         Open(0);
         Assert.Equal("2008-1-1", Shown);
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -28,6 +29,19 @@ public class NavigationTests : GameTest
         Assert.Contains("open https://www.facebook.com/", output.ToString());
         Assert.Contains("open https://twitter.com/", output.ToString());
         Assert.Contains("open http://www.samplestudio.example/", output.ToString());
+    }
+
+    [Fact]
+    public void TheBuildScreensLinksOpenTheGamesAddresses()
+    {
+        Open(0);
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { Player.Tap("Rate"); Player.Tap("Facebook"); Player.Tap("StudioWebsite"); Player.Tap("GameWebsite"); }
+        finally { Console.SetOut(console); }
+
+        Assert.Equal(4, output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries).Distinct().Count(line => line.StartsWith("open http")));
     }
 
     [Fact]

@@ -79,7 +79,7 @@ public class PartTradeTests : BuildScreenTest
         Player.Tap("Overclock");
         Assert.Equal("600", Player.Find("OCAmount").GetComponent<InputField>().text);
         Assert.Equal("100%", Shown("OCChance"));
-        Assert.NotNull(GameObject.Find("OCBoost"));
+        Assert.Equal("Overclocking board: higher limit", Shown("OCBoost"));
 
         Player.Type("OCAmount", "616");
         Assert.Equal("90%", Shown("OCChance"));
