@@ -48,6 +48,7 @@ public static partial class Scenes
         bench.PCChooseDropdown.captionText = Text("PCChoiceCaption", bench.PCChooseDropdown.transform);
         bench.PCChooseDropdown.onValueChanged.AddListener(value => bench.PCChanged());
         bench.CONTINUE = Button("Continue", welcome, bench.ContinueFromWelcomeWindow);
+        ExitButtons("MainLoad").transform.SetParent(welcome);
 
         // The boost window and its mini-games.
         bench.BoostWindowAnim = Window("BoostWindow", 0);
@@ -152,6 +153,7 @@ public static partial class Scenes
             bench.CheckPCButtons[i] = Button("CheckPC", bench.LeaderboardBar[i].transform, () => bench.CheckPC(place)).gameObject;
         }
         ExitButtons("MainLoad").transform.SetParent(reward);
+        Button("WatchAd", reward, ads.ShowRewardBasedAd);
 
         // The opponent's PC check: title, budget and score, then a row a part.
         bench.PCCheckWindowAnim = Window("PCCheck", 0);

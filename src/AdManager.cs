@@ -2,7 +2,8 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Asks for a rewarded ad when the benchmark starts; a reward doubles the prize.
+/// Asks for a rewarded ad when the benchmark starts and shows it when the player asks from the
+/// reward window; a reward doubles the prize.
 /// </summary>
 public class AdManager : MonoBehaviour
 {
@@ -15,5 +16,13 @@ public class AdManager : MonoBehaviour
         RewardBasedAd.OnAdFailedToLoad += (sender, args) => Debug.Log("Reward ad failed to load: " + args.Message);
         RewardBasedAd.OnUserEarnedReward += (sender, args) => BenchmarkScript.RewardPlayer();
         RewardBasedAd.LoadAd(new AdRequest());
+    }
+
+    public void ShowRewardBasedAd()
+    {
+        if (RewardBasedAd.IsLoaded())
+        {
+            RewardBasedAd.Show();
+        }
     }
 }

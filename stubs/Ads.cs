@@ -42,6 +42,16 @@ namespace GoogleMobileAds.Api
             OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "no ad network" });
         }
 
+        public bool IsLoaded()
+        {
+            return false;
+        }
+
+        /// <summary>Nothing is ever loaded, so there is no ad to show.</summary>
+        public void Show()
+        {
+        }
+
         public void GiveReward()
         {
             OnUserEarnedReward?.Invoke(this, EventArgs.Empty);

@@ -37,6 +37,9 @@ public class BenchmarkTests : BuildScreenTest
         Player.Pick("PCChoice", 1);
         Assert.Equal("你的电脑不能工作", Shown("Qualify"));
         Assert.False(Player.Find("Continue").GetComponent<Button>().interactable);
+        Assert.False(Player.ScaledAway(Player.Find("MainLoad").transform));
+        Player.Tap("MainLoad");
+        Assert.NotNull(GameObject.Find("Inventory"));
     }
 
     [Fact]
@@ -187,6 +190,8 @@ public class BenchmarkTests : BuildScreenTest
         float money = AllItems.instance.money;
         Benchmark bench = Bench;
         int place = bench.Opponents.Count(o => o != null && o.Score > bench.Score) + 1;
+        Player.Tap("WatchAd");
+        Assert.Equal(money, AllItems.instance.money);
 
         GameObject.Find("AdManager").GetComponent<AdManager>().RewardBasedAd.GiveReward();
 
