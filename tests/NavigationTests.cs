@@ -10,38 +10,42 @@ public class NavigationTests : GameTest
 {
     static int Scene { get { return SceneManager.GetActiveScene().buildIndex; } }
 
+    /// <summary>Taps the named buttons and returns what they printed.</summary>
+    static string Printed(params string[] buttons)
+    {
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { foreach (string button in buttons) Player.Tap(button); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
     [Fact]
     public void TheIntroMovesTheLogoOpensTheShopAndItsButtonsOpenAddresses()
     {
         Open(Scenes.Intro);
         Transform logo = GameObject.Find("Logo").transform;
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try { Player.Tap("Facebook"); Player.Tap("Twitter"); Player.Tap("TALNEZO"); }
-        finally { Console.SetOut(console); }
+        string output = Printed("Facebook", "Twitter", "TALNEZO");
 
         Player.Wait(1);
         Assert.InRange(logo.localPosition.y, 35, 45);
         Assert.Equal(Scenes.Intro, Scene);
         Player.Wait(1.5f);
         Assert.Equal(1, Scene);
-        Assert.Contains("open https://www.facebook.com/", output.ToString());
-        Assert.Contains("open https://twitter.com/", output.ToString());
-        Assert.Contains("open http://www.samplestudio.example/", output.ToString());
+        Assert.Contains("open https://www.facebook.com/", output);
+        Assert.Contains("open https://twitter.com/", output);
+        Assert.Contains("open http://www.samplestudio.example/", output);
     }
 
     [Fact]
     public void TheBuildScreensLinksOpenTheGamesAddresses()
     {
         Open(0);
-        var output = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(output);
-        try { Player.Tap("Rate"); Player.Tap("Facebook"); Player.Tap("StudioWebsite"); Player.Tap("GameWebsite"); }
-        finally { Console.SetOut(console); }
 
-        Assert.Equal(4, output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries).Distinct().Count(line => line.StartsWith("open http")));
+        string output = Printed("Rate", "Facebook", "StudioWebsite", "GameWebsite");
+
+        Assert.Equal(4, output.Split('\n', StringSplitOptions.RemoveEmptyEntries).Distinct().Count(line => line.StartsWith("open http")));
     }
 
     [Fact]
