@@ -64,7 +64,7 @@ public static partial class Scenes
         SpawnLetters inbox = Add<SpawnLetters>("SpawnLetters");
         RectTransform panel = Make("LetterContent").GetComponent<RectTransform>();
         panel.localScale = new Vector3(1, 0, 1);
-        Text("Message", Text("LetterBody", panel).transform);
+        Text("Message", Make("LetterBody", panel).transform);
         inbox.rewardtxt = Text("Pay", Make("PayRow", panel).transform);
         inbox.minBenchtxt = Text("MinBenchmark", Make("MinBenchmarkRow", panel).transform);
         inbox.untiltxt = Text("Until", Make("UntilRow", panel).transform);

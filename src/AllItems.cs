@@ -548,6 +548,8 @@ public class AllItems : MonoBehaviour
         bool[] Enhanced = new bool[0];
         for (int i = 0; i < ItemsInInventory.Count; i++)
         {
+            overclockTDP = new int[0];
+            Enhanced = new bool[0];
             switch (i) {
                 case 0:
                     length = PlayerPrefs.GetInt("GPUCount");
@@ -688,15 +690,15 @@ public class AllItems : MonoBehaviour
                     {
                         crap = Instantiate(allItems[j][partID - 1]);
                         ItemsInSlots[i][j] = crap;
-                        if (price.Length > j)
+                        if (price.Length > j + 1)
                         {
                             ItemsInSlots[i][j].boughtPrice = price[j+1];
                         }
-                        if (overclockTDP.Length > j && overclockTDP[j+1] != 0)
+                        if (overclockTDP.Length > j + 1 && overclockTDP[j+1] != 0)
                         {
                             ItemsInSlots[i][j].power = overclockTDP[j+1];
                         }
-                        if (buyDate.Length > j && overclockTDP[j+1] != 0)
+                        if (buyDate.Length > j + 1 && buyDate[j+1] != 0)
                         {
                             ItemsInSlots[i][j].buyDate = buyDate[j+1];
                         }
@@ -706,15 +708,15 @@ public class AllItems : MonoBehaviour
                     {
                         crap = Instantiate(allItems[6][partID - 1]);
                         ItemsInSlots[i][6] = crap;
-                        if (price.Length > 11)
+                        if (price.Length > 12)
                         {
                             ItemsInSlots[i][6].boughtPrice = price[j + 1];
                         }
-                        if (overclockTDP.Length > 11)
+                        if (overclockTDP.Length > 12)
                         {
                             ItemsInSlots[i][6].power = overclockTDP[j + 1];
                         }
-                        if (buyDate.Length > 11)
+                        if (buyDate.Length > 12)
                         {
                             ItemsInSlots[i][6].buyDate = buyDate[j + 1];
                         }
@@ -863,7 +865,7 @@ public class AllItems : MonoBehaviour
                                 ItemsInSlots[i][11] = ram;
                                 break;
                             case 11:
-                                ram = (RAM)ItemsInSlots[i][7];
+                                ram = (RAM)ItemsInSlots[i][12];
                                 ram.Frequency = overclock[j + 1];
                                 ItemsInSlots[i][12] = ram;
                                 break;
@@ -893,15 +895,15 @@ public class AllItems : MonoBehaviour
                 ItemsInBoxes.Add(a);
                 if (price.Length > i)
                 {
-                    ItemsInBoxes[i].boughtPrice = price[i];
+                    a.boughtPrice = price[i];
                 }
                 if (buyDate.Length > i)
                 {
-                    ItemsInBoxes[i].buyDate = buyDate[i];
+                    a.buyDate = buyDate[i];
                 }
                 if (Enhanced.Length > i)
                 {
-                    ItemsInBoxes[i].Enhanced = Enhanced[i];
+                    a.Enhanced = Enhanced[i];
                 }
             }
         }
@@ -912,6 +914,7 @@ public class AllItems : MonoBehaviour
         index = PlayerPrefsX.GetIntArray("cartParts");
         buyDate = PlayerPrefsX.GetIntArray("buyDate");
         price = PlayerPrefsX.GetIntArray("kainaStack");
+        Enhanced = new bool[0];
         for (int i = 0; i < cd2.Length; i++)
         {
             switch (cd2[i])
@@ -944,15 +947,15 @@ public class AllItems : MonoBehaviour
                     ItemsInBoxes.Add(a);
                     if (price.Length > i)
                     {
-                        ItemsInBoxes[i].boughtPrice = price[i];
+                        a.boughtPrice = price[i];
                     }
                     if (buyDate.Length > i)
                     {
-                        ItemsInBoxes[i].buyDate = buyDate[i];
+                        a.buyDate = buyDate[i];
                     }
                     if (Enhanced.Length > i)
                     {
-                        ItemsInBoxes[i].Enhanced = Enhanced[i];
+                        a.Enhanced = Enhanced[i];
                     }
                 }
             
@@ -1072,7 +1075,7 @@ public class AllItems : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "/" + filename + ".dat"))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
             ItemData shit = (ItemData)bf.Deserialize(file);
             for (int i = 0; i < shit.stats.Count(); i++)
@@ -1088,7 +1091,7 @@ public class AllItems : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "/" + filename + ".dat"))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
             ItemData2 shit = (ItemData2)bf.Deserialize(file);
             for (int i = 0; i < shit.type.Length; i++)
@@ -1104,7 +1107,7 @@ public class AllItems : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "/" + filename + ".dat"))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
             itemsToLoad = (int)bf.Deserialize(file);
             file.Close();
@@ -1115,7 +1118,7 @@ public class AllItems : MonoBehaviour
     public float LoadFloat(float itemsToLoad, string filename) {
         if (File.Exists(Application.persistentDataPath + "/" + filename + ".dat")) {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
             itemsToLoad = (float)bf.Deserialize(file);
             file.Close();
@@ -1128,7 +1131,7 @@ public class AllItems : MonoBehaviour
         if (File.Exists(Application.persistentDataPath + "/" + filename + ".dat"))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
+            using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
             ItemData shit = (ItemData)bf.Deserialize(file);
             for (int i = 0; i < shit.stats.Count(); i++)

@@ -510,12 +510,16 @@ public class Benchmark : MonoBehaviour
     /// </summary>
     public void RescanParts()
     {
+        // Parts spawned for an earlier choice are dropped, so only the selected PC's parts remain.
+        foreach (Transform part in PlaceToSpawnParts.transform)
+        {
+            Destroy(part.gameObject);
+        }
         for (int i = 0; i < 12; i++)
         {
+            SlotFull[i] = false;
             if (AllItems.instance.ItemsInSlots[selectedPC][i] != null && AllItems.instance.ItemsInSlots[selectedPC][i].type != -1)
             {
-                // SlotFull is only ever set to true, so a slot filled by a previously selected PC
-                // stays marked until this component is rebuilt.
                 SlotFull[i] = true;
                 switch (i)
                 {
@@ -745,7 +749,7 @@ public class Benchmark : MonoBehaviour
         if (SlotFull[9]) ScoreRAM4 = BenchmarkRAM(ScoreRAM4, RAM4, true);
         if (SlotFull[10]) ScoreRAM5 = BenchmarkRAM(ScoreRAM5, RAM5, true);
         if (SlotFull[11]) ScoreRAM6 = BenchmarkRAM(ScoreRAM6, RAM6, true);
-        ScoreDATA = BenchmarkDATA(ScoreDATA, DATA, true);
+        ScoreDATA = BenchmarkDATA(ScoreDATA, DATA, Motherboard, true);
 
         switch (benchDependency)
         {
@@ -1536,7 +1540,7 @@ public class Benchmark : MonoBehaviour
     void BenchmarkScore()
     {
         scoreboardtxt.text = "Your Score:              " + Score + "\n";
-        CancelInvoke("CycleScore");
+        CancelInvoke("BenchmarkScore");
         RewardWindowAnim.GoForward();
         PlayerPrefsX.SetBool("NextDay", true);
     }
@@ -1559,7 +1563,7 @@ public class Benchmark : MonoBehaviour
             }
             Opponents[i].ScoreGPU = BenchmarkGPU(Opponents[i].ScoreGPU, Opponents[i].GPU, false);
             Opponents[i].ScoreRAM = BenchmarkRAM(Opponents[i].ScoreRAM, Opponents[i].RAM, false);
-            Opponents[i].ScoreDATA = BenchmarkDATA(Opponents[i].ScoreDATA, Opponents[i].DATA, false);
+            Opponents[i].ScoreDATA = BenchmarkDATA(Opponents[i].ScoreDATA, Opponents[i].DATA, Opponents[i].Motherboard, false);
             for (int j = 1; j < Opponents[i].InsertedRAMCount; j++)
             {
                 Opponents[i].ScoreRAM = Opponents[i].ScoreRAM +
@@ -1918,10 +1922,9 @@ public class Benchmark : MonoBehaviour
     /// <summary>
     /// An HDD scores rotation speed / 70, so 7200 RPM adds 102. An SSD scores 0.9 times its speed,
     /// capped by the SATA generation: SATA 3 caps at 750, so a 550 drive adds 495. An unknown SATA
-    /// string leaves a cap of 0. The SATA value is read from this class's Motherboard field for
-    /// both the player and the opponents.
+    /// string leaves a cap of 0. The SATA value is read from the board of the PC being scored.
     /// </summary>
-    int BenchmarkDATA(int scoreDATA, DATAInfo data, bool yourScore)
+    int BenchmarkDATA(int scoreDATA, DATAInfo data, MotherboardInfo board, bool yourScore)
     {
         bool DATAWorks = false;
         if (yourScore)
@@ -1955,7 +1958,7 @@ public class Benchmark : MonoBehaviour
             }
             else
             {
-                switch (Motherboard.SATA)
+                switch (board.SATA)
                 {
                     case "SATA 1":
                         sataSpeed = 200;

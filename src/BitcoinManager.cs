@@ -211,7 +211,7 @@ public class BitcoinManager : MonoBehaviour
 					bonusss+=50;
 				}
 			}
-		}else if (DateScript.month == 1 ) 
+		}else if (DateScript.month == 1 && DateScript.year - DidBenchmarkYear == 1 && DidBenchmarkMonth == 12) 
 		{
 			if(DateScript.day + (DateScript.monthExample[DidBenchmarkMonth] - DidBenchmarkDay) <= 7)
 			{

@@ -209,11 +209,7 @@ public class Inventory : MonoBehaviour
         AllItems.instance.SaveItemSlots();
         AllItems.instance.SaveItemInventory();
         InvRestr.Recheck(selectedPC);
-        // The build representation is told only when slot 12 changes in a swap.
-        if (selectedSlot == 12)
-        {
-            PCRepr.AddedPartToPC(item, selectedSlot, selectedPC);
-        }
+        PCRepr.AddedPartToPC(item, selectedSlot, selectedPC);
 
         BitcoinScript.RecheckPC(selectedPC);
     }

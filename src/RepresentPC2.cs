@@ -134,6 +134,8 @@ public class RepresentPC2 : MonoBehaviour
             CPUSockets[CPUSocket].gameObject.SetActive(true);
             if (AllItems.instance.ItemsInSlots[selectedPC][5] != null && AllItems.instance.ItemsInSlots[selectedPC][5].type != -1) // CPU
                 CPUSockets[CPUSocket].GetComponent<Image>().sprite = ItemPrefs.CPUPrefabs[AllItems.instance.ItemsInSlots[selectedPC][5].index].GetComponent<Image>().sprite;
+            else
+                CPUSockets[CPUSocket].GetComponent<Image>().sprite = EmptySprite;
 
             if (SocketUP != 100)
                 SocketsUP[SocketUP].gameObject.SetActive(true);
@@ -328,6 +330,8 @@ public class RepresentPC2 : MonoBehaviour
             GPUs[GPUSocket].gameObject.SetActive(true);
             if (AllItems.instance.ItemsInSlots[selectedPC][0] != null && AllItems.instance.ItemsInSlots[selectedPC][0].type != -1) // GPU
                 GPUs[GPUSocket].GetComponent<Image>().sprite = ItemPrefs.GPUPrefabs[AllItems.instance.ItemsInSlots[selectedPC][0].index].GetComponent<GraphicsCardInfo>().OtherViewSprite;
+            else
+                GPUs[GPUSocket].GetComponent<Image>().sprite = EmptySprite;
 
             // This always holds here because the outer check already tested the same slot.
             if (AllItems.instance.ItemsInSlots[selectedPC][2] != null && AllItems.instance.ItemsInSlots[selectedPC][2].type != -1) // MOTHERBOARD
@@ -354,6 +358,7 @@ public class RepresentPC2 : MonoBehaviour
     {
         foreach (GameObject RAM in RAMs)
         {
+            RAM.SetActive(false);
             for (int i = 0; i < 6; i++)
             {
                 RAM.transform.GetChild(i).gameObject.SetActive(false);

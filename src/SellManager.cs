@@ -70,7 +70,7 @@ public class SellManager : MonoBehaviour
 				income = Mathf.Round ((float)income * 100) / 100;
 			}
 		}
-		else if (month == 1)
+		else if (month == 1 && year - BoughtYear == 1 && BoughtMonth == 12)
 		{
 			if (day + (DateScript.monthExample [BoughtMonth] - BoughtDay) <= 7)
 			{

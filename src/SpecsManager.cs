@@ -32,9 +32,7 @@ public class SpecsManager : MonoBehaviour
         Item selectedPart;
         if (!fromInv)
         {
-            // Installed parts tint the frame itself, while the inventory branches tint its parent,
-            // so switching between the two can leave the other one's colour in place.
-            itemFrame.GetComponent<Image>().color = NeutralColor;
+            itemFrame.transform.parent.GetComponent<Image>().color = NeutralColor;
             UnableInsertWarning.SetActive(false);
             selectedPart = Slot.transform.GetChild(0).GetComponent<ItemFrame>().item;
             OCButton.gameObject.SetActive(false);

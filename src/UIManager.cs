@@ -473,7 +473,7 @@ public class UIManager: MonoBehaviour
             // The choice's index is reset after being read; ChooseSlotToInsertPart writes it again
             // every time the popup opens.
             slot.SlotIndex = 1;
-            if (InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item == null)
+            if (InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item == null || InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item.type == -1)
             {
                 InventoryScript.InsertPartToSlot(SelectedItemSlot.transform.parent.gameObject);
             }

@@ -109,12 +109,12 @@ public class letter : MonoBehaviour, IPointerDownHandler
         switch (thisLetterID)
         {
             case 100:
-                container.GetChild(0).GetComponent<Text>().text = "嗨，你的航运在这里。 看看我们带来了什么\n\n";
+                container.GetChild(0).GetChild(0).GetComponent<Text>().text = "嗨，你的航运在这里。 看看我们带来了什么\n\n";
                  // The array is read from PlayerPrefsX on each iteration, once for the bound and
                  // once per element.
                  for (int i = 0; i < PlayerPrefsX.GetStringArray("parts1").Length; i++)
                 {
-                    container.GetChild(0).GetComponent<Text>().text += PlayerPrefsX.GetStringArray("parts1")[i] + "\n";
+                    container.GetChild(0).GetChild(0).GetComponent<Text>().text += PlayerPrefsX.GetStringArray("parts1")[i] + "\n";
                 }
                 isOpen = false;
                 break;

@@ -73,6 +73,38 @@ public class AllItemsTests : GameTest
     }
 
     [Fact]
+    public void EachConvertedPartKeepsItsOwnData()
+    {
+        PlayerPrefs.SetInt("RAMCount", 1);
+        PlayerPrefsX.SetIntArray("RAMIndex", new[] { 1 });
+        PlayerPrefsX.SetIntArray("OCTDPRAMInventory", new[] { 9 });
+        PlayerPrefs.SetInt("MoboCount", 1);
+        PlayerPrefsX.SetIntArray("MoboIndex", new[] { 3 });
+        PlayerPrefs.SetInt("Slot[1]Part0", 5);
+        PlayerPrefs.SetInt("Slot[2]Part0", 2);
+        PlayerPrefsX.SetIntArray("SlotPrice0", new[] { 0, 180 });
+        PlayerPrefsX.SetIntArray("SlotBuyDate0", new[] { 0, 20071224 });
+        PlayerPrefs.SetInt("BoxCount", 2);
+        PlayerPrefsX.SetIntArray("BoxIndex", new[] { 0, 2 });
+        PlayerPrefsX.SetIntArray("BoxType", new[] { 0, 5 });
+        PlayerPrefsX.SetIntArray("BoxPrice", new[] { 10, 99 });
+        PlayerPrefs.SetString("dalys", "GPU");
+        PlayerPrefsX.SetIntArray("cartParts", new[] { 3 });
+        PlayerPrefsX.SetIntArray("kainaStack", new[] { 120 });
+
+        Open(Scenes.Intro);
+
+        AllItems all = AllItems.instance;
+        Assert.Equal(9, all.ItemsInInventory[1].Single().power);
+        Assert.Equal(all.allItems[2][2].power, all.ItemsInInventory[2].Single().power);
+        Assert.Equal(180, all.ItemsInSlots[0][0].boughtPrice);
+        Assert.Equal(20071224, all.ItemsInSlots[0][0].buyDate);
+        Assert.Equal(all.allItems[1][1].boughtPrice, all.ItemsInSlots[0][1].boughtPrice);
+        Assert.Equal(new[] { all.allItems[5][1].name, all.allItems[0][2].name }, all.ItemsInBoxes.Select(b => b.name));
+        Assert.Equal(new[] { 99.0, 120.0 }, all.ItemsInBoxes.Select(b => b.boughtPrice));
+    }
+
+    [Fact]
     public void GenerateItemListWritesEveryCategoryInIndexOrder()
     {
         Open(Scenes.Intro);

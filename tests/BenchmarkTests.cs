@@ -43,6 +43,35 @@ public class BenchmarkTests : BuildScreenTest
     }
 
     [Fact]
+    public void AnotherPCChosenAfterGoingBackIsDrawnAndRunWithItsOwnParts()
+    {
+        SetDate(2008, 6, 1);
+        StartWith(WorkingPC.Concat(WorkingPC).Concat(new[] { (1, 2), (6, 1), (2, 3) }).ToArray());
+        InstallWorkingPC();
+        Install("RAMSlot", "Kingston ValueRAM 2GB DDR2-800");
+        Player.Tap("SlotChoice#2");
+        InstallWorkingPC("PC2Button");
+        Player.Tap("PC3Button");
+        Install("CaseSlot", "Cooler Master Centurion 5");
+        Install("BoardSlot", "ASUS P5B");
+        PlayerPrefs.SetInt("dayEvent", 5);
+        Open(2);
+        Player.Tap("Continue");
+        Player.Tap("Back");
+
+        Player.Pick("PCChoice", 2);
+        RepresentPC2 picture = Host.Objects.Single(g => g.name == "PCPicture" && g.activeInHierarchy).GetComponent<RepresentPC2>();
+        Assert.Same(picture.EmptySprite, picture.CPUSockets.Single(c => c.activeSelf).GetComponent<Image>().sprite);
+        Assert.Same(picture.EmptySprite, picture.GPUs.Single(g => g.activeSelf).GetComponent<Image>().sprite);
+
+        Player.Pick("PCChoice", 1);
+        Player.Tap("Continue");
+        Assert.Equal(5, GameObject.Find("PlayerParts").transform.childCount);
+        Player.Tap("SkipBoost");
+        Assert.Equal(0, Bench.ScoreRAM2);
+    }
+
+    [Fact]
     public void AWorkingPCWithinTheLimitQualifies()
     {
         EnterWithWorkingPC(5);

@@ -41,9 +41,9 @@ public abstract class BuildScreenTest : GameTest
         Player.Tap("Insert");
     }
 
-    protected static void InstallWorkingPC()
+    protected static void InstallWorkingPC(string pcButton = "PC1Button")
     {
-        Player.Tap("PC1Button");
+        Player.Tap(pcButton);
         Install("CaseSlot", "Cooler Master Centurion 5");
         Install("BoardSlot", "ASUS P5B");
         Install("CPUSlot", "Intel Core 2 Duo E6300");

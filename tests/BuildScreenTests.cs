@@ -141,6 +141,7 @@ public class BuildScreenTests : BuildScreenTest
 
         Install("GPUSlot", "GeForce 7600 GT");
         Assert.Equal("geforce 7600 gt", AllItems.instance.ItemsInSlots[0][0].name);
+        Assert.Same(((GPU)AllItems.instance.ItemsInSlots[0][0]).OtherViewSprite, GameObject.Find("PCs").GetComponent<RepresentPC>().PCOneParts[0].GetComponent<Image>().sprite);
         Assert.NotNull(PartButton("GeForce 8800 GT"));
         Player.Tap("GPUSlot");
         Player.Tap("Remove");

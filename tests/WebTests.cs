@@ -80,7 +80,7 @@ public class WebTests : GameTest
         Assert.Equal("最小数据存储: 1 TB", Shown("Storage").Single());
 
         Player.Tap("Letter#2");
-        Assert.Equal("嗨，你的航运在这里。 看看我们带来了什么\n\nGeForce 8800 GT\nIntel Core 2 Duo E8400\n", Shown("LetterBody").Single());
+        Assert.Equal("嗨，你的航运在这里。 看看我们带来了什么\n\nGeForce 8800 GT\nIntel Core 2 Duo E8400\n", Shown("Message").Single());
         Assert.Empty(Shown("GPUMemory"));
         Assert.Equal(1, PlayerPrefs.GetInt("LetterRead1"));
 
