@@ -1331,7 +1331,7 @@ public class Benchmark : MonoBehaviour
                 }
                 else if (boosted && score < 0)
                 {
-                    BoostText[3].text = (tempscore).ToString("F3");
+                    BoostText[3].text = tempscore.ToString("F3");
                     BoostText[3].color = Red;
                 }
                 PartInfoNametxt[4].text = "接口: ";
@@ -1575,25 +1575,25 @@ public class Benchmark : MonoBehaviour
             {
                 case 0:
                     Opponents[i].Score = Opponents[i].ScoreCPU + Opponents[i].ScoreGPU +
-                    Opponents[i].ScoreRAM + +Opponents[i].ScoreDATA;
+                    Opponents[i].ScoreRAM + Opponents[i].ScoreDATA;
                     break;
                 case 1:
                     Opponents[i].Score = Opponents[i].ScoreCPU * 3 + Opponents[i].ScoreGPU +
-                    Opponents[i].ScoreRAM + +Opponents[i].ScoreDATA;
+                    Opponents[i].ScoreRAM + Opponents[i].ScoreDATA;
                     break;
                 case 2:
                     Opponents[i].Score = Opponents[i].ScoreCPU + Opponents[i].ScoreGPU * 3 +
-                    Opponents[i].ScoreRAM + +Opponents[i].ScoreDATA;
+                    Opponents[i].ScoreRAM + Opponents[i].ScoreDATA;
                     break;
                 case 3:
                     Opponents[i].Score = Opponents[i].ScoreCPU * 3 + Opponents[i].ScoreGPU +
-                    Opponents[i].ScoreRAM + +Opponents[i].ScoreDATA;
+                    Opponents[i].ScoreRAM + Opponents[i].ScoreDATA;
                     break;
                 case 4:
                     // Score per dollar divides by the opponent's summed part prices, so a
                     // lower-priced build can outrank a faster one.
                     Opponents[i].Score = (float)((Opponents[i].ScoreCPU + Opponents[i].ScoreGPU +
-                    Opponents[i].ScoreRAM + +Opponents[i].ScoreDATA) / Opponents[i].Budget);
+                    Opponents[i].ScoreRAM + Opponents[i].ScoreDATA) / Opponents[i].Budget);
                     break;
             }
 
@@ -1769,7 +1769,6 @@ public class Benchmark : MonoBehaviour
             switch (gpu.Architecture)
             {
                 case "TeraScale1":
-                    shaderScore = (int)(shaderScore);
                     break;
                 case "Tesla":
                     shaderScore = (int)(shaderScore * 4.4);
@@ -1835,7 +1834,6 @@ public class Benchmark : MonoBehaviour
             switch (gpu.VRAM)
             {
                 case 512:
-                    ramScore = (int)(ramScore);
                     break;
                 case 768:
                     ramScore = (int)(ramScore * 1.13);
@@ -1884,7 +1882,6 @@ public class Benchmark : MonoBehaviour
             switch (gpu.MemoryType)
             {
                 case "DDR3":
-                    ramScore = (int)(ramScore);
                     break;
                 case "DDR2":
                     ramScore = (int)(ramScore * 1.1);
@@ -2021,10 +2018,9 @@ public class Benchmark : MonoBehaviour
             switch (cpu.Cores)
             {
                 case 1:
-                    scoreCPU = (int)scoreCPU;
                     break;
                 case 2:
-                    scoreCPU = ((int)scoreCPU * 2);
+                    scoreCPU = scoreCPU * 2;
                     break;
                 case 3:
                     scoreCPU = (int)(scoreCPU * 2.8);
@@ -2036,7 +2032,7 @@ public class Benchmark : MonoBehaviour
                     scoreCPU = (int)(scoreCPU * 4.8);
                     break;
                 case 8:
-                    scoreCPU = ((int)scoreCPU * 6);
+                    scoreCPU = scoreCPU * 6;
                     break;
                 case 10:
                     scoreCPU = (int)(scoreCPU * 7.7);
@@ -2057,13 +2053,13 @@ public class Benchmark : MonoBehaviour
                     scoreCPU = (int)(scoreCPU * 12.2);
                     break;
                 case 20:
-                    scoreCPU = ((int)scoreCPU * 13);
+                    scoreCPU = scoreCPU * 13;
                     break;
                 case 22:
-                    scoreCPU = ((int)scoreCPU * 14);
+                    scoreCPU = scoreCPU * 14;
                     break;
                 case 28:
-                    scoreCPU = ((int)scoreCPU * 16);
+                    scoreCPU = scoreCPU * 16;
                     break;
                 default:
                     Debug.LogError("Unspecified CPU Cores!!! " + cpu.Cores);
@@ -2084,7 +2080,6 @@ public class Benchmark : MonoBehaviour
                     scoreCPU = (int)(scoreCPU * 0.95);
                     break;
                 case "754":
-                    scoreCPU = (int)(scoreCPU);
                     break;
                 case "939":
                     scoreCPU = (int)(scoreCPU * 1.03);
@@ -2267,7 +2262,6 @@ public class Benchmark : MonoBehaviour
                     scoreRAM = (int)(scoreRAM * 0.5f);
                     break;
                 case "DDR":
-                    scoreRAM = (int)(scoreRAM);
                     break;
                 case "DDR2":
                     scoreRAM = (int)(scoreRAM * 2);
@@ -2288,7 +2282,6 @@ public class Benchmark : MonoBehaviour
                     scoreRAM = (int)(scoreRAM * 0.95f);
                     break;
                 case 2:
-                    scoreRAM = (int)(scoreRAM);
                     break;
                 case 3:
                     scoreRAM = (int)(scoreRAM * 1.06f);

@@ -237,60 +237,60 @@ public class BitcoinManager : MonoBehaviour
 			cores *= 1;
 			break;		
 		case "Tesla":
-			cores = (int)((float)cores * 3.2);
-			ClockSpeed = (int)((float)ClockSpeed * 1.3);
+			cores = (int)(cores * 3.2);
+			ClockSpeed = (int)(ClockSpeed * 1.3);
 			break;	
 		case "TeslaV2":
-			cores = (int)((float)cores * 1.3);
-			ClockSpeed = (int)((float)ClockSpeed * 1.15);
+			cores = (int)(cores * 1.3);
+			ClockSpeed = (int)(ClockSpeed * 1.15);
 			break;	
 		case "TeraScale2":
-			cores = (int)((float)cores * 1.11);
-			ClockSpeed = (int)((float)ClockSpeed * 1.15);
+			cores = (int)(cores * 1.11);
+			ClockSpeed = (int)(ClockSpeed * 1.15);
 			break;	
 		case "Fermi":
-			cores = (int)((float)cores * 3.0);
-			ClockSpeed = (int)((float)ClockSpeed * 1.3);
+			cores = (int)(cores * 3.0);
+			ClockSpeed = (int)(ClockSpeed * 1.3);
 			break;	
 		case "TeraScale3":
-			cores = (int)((float)cores * 1.19);
-			ClockSpeed = (int)((float)ClockSpeed * 1.2);
+			cores = (int)(cores * 1.19);
+			ClockSpeed = (int)(ClockSpeed * 1.2);
 			break;
 		case "GCN1stGen":
-			cores = (int)((float)cores * 1.24);
-			ClockSpeed = (int)((float)ClockSpeed * 1.3);
+			cores = (int)(cores * 1.24);
+			ClockSpeed = (int)(ClockSpeed * 1.3);
 			break;	
 		case "GCN2ndGen":
-			cores = (int)((float)cores * 1.28);
-			ClockSpeed = (int)((float)ClockSpeed * 1.33);
+			cores = (int)(cores * 1.28);
+			ClockSpeed = (int)(ClockSpeed * 1.33);
 			break;
 		case "Kepler":
-			cores = (int)((float)cores * 2.6);
-			ClockSpeed = (int)((float)ClockSpeed * 1.36);
+			cores = (int)(cores * 2.6);
+			ClockSpeed = (int)(ClockSpeed * 1.36);
 			break;	
 		case "GCN3rdGen":
-			cores = (int)((float)cores * 1.3);
-			ClockSpeed = (int)((float)ClockSpeed * 1.36);
+			cores = (int)(cores * 1.3);
+			ClockSpeed = (int)(ClockSpeed * 1.36);
 			break;	
 		case "GCN4thGen":
-			cores = (int)((float)cores * 1.3);
-			ClockSpeed = (int)((float)ClockSpeed * 1.4);
+			cores = (int)(cores * 1.3);
+			ClockSpeed = (int)(ClockSpeed * 1.4);
 			break;	
 		case "Maxwell":
-			cores = (int)((float)cores * 2.3);
-			ClockSpeed = (int)((float)ClockSpeed * 1.8);
+			cores = (int)(cores * 2.3);
+			ClockSpeed = (int)(ClockSpeed * 1.8);
 			break;	
 		case "Pascal":
-			cores = (int)((float)cores * 2.0);
-			ClockSpeed = (int)((float)ClockSpeed * 1.8);
+			cores = (int)(cores * 2.0);
+			ClockSpeed = (int)(ClockSpeed * 1.8);
 			break;
 		case "GCN5thGen":
-			cores = (int)((float)cores * 2.1);
-			ClockSpeed = (int)((float)ClockSpeed * 1.8);
+			cores = (int)(cores * 2.1);
+			ClockSpeed = (int)(ClockSpeed * 1.8);
 			break;
 		case "Volta":
-			cores = (int)((float)cores * 2.3);
-			ClockSpeed = (int)((float)ClockSpeed * 1.9);
+			cores = (int)(cores * 2.3);
+			ClockSpeed = (int)(ClockSpeed * 1.9);
 			break;
 		}
 		speed += ClockSpeed;

@@ -36,8 +36,8 @@ public class InventoryRestrictions : MonoBehaviour
                         Item item = InventoryScript.ItemButtons[i][j].transform.GetChild(1).GetComponent<ItemFrame>().item;
                         switch (item.type)
                         {
-                            case (1):
-                                RAM ram = ((RAM)item);
+                            case 1:
+                                RAM ram = (RAM)item;
                                 if (mobo.DIMMType == ram.Type)
                                 {
                                     item.insertable = true;
@@ -47,7 +47,7 @@ public class InventoryRestrictions : MonoBehaviour
                                     item.insertable = false;
                                 }
                                 break;
-                            case (5):
+                            case 5:
                                 CPU cpu = (CPU)item;
                                 bool b = false;
                                 // These socket pairs are accepted as well as an exact match. AM3

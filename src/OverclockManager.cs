@@ -107,7 +107,7 @@ public class OverclockManager : MonoBehaviour
 			}
 			else
 			{
-				chosenValue=(int)((refCPU.ClockSpeed*1000))+250;
+				chosenValue=(int)(refCPU.ClockSpeed*1000)+250;
 			}
 			
 			if(refMOBO.CPUOverclocking)

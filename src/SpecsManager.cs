@@ -154,13 +154,13 @@ public class SpecsManager : MonoBehaviour
             case Item.RAM:
                 RAM selectedRAM = (RAM)selectedPart;
                 Names[0].text = "类型: ";
-                Specs[0].text = (selectedRAM).Type + string.Empty;
+                Specs[0].text = selectedRAM.Type + string.Empty;
 
                 Names[1].text = "容量: ";
-                Specs[1].text = (selectedRAM).Capacity + " GB";
+                Specs[1].text = selectedRAM.Capacity + " GB";
 
                 Names[2].text = "频率: ";
-                Specs[2].text = (selectedRAM).Frequency + " MHz";
+                Specs[2].text = selectedRAM.Frequency + " MHz";
 
                 PowerSpectxt.text = selectedRAM.power.ToString();
                 break;
@@ -337,8 +337,8 @@ public class SpecsManager : MonoBehaviour
                 Names[4].text = "存储器类型: ";
                 Specs[4].text = selectedGPU.MemoryType + string.Empty;
 
-                PriceTxt.text = (("价格: " + selectedGPU.boughtPrice) + " $");
-                PowerSpectxt.text = ("功率: " + selectedGPU.power) + " W";
+                PriceTxt.text = "价格: " + selectedGPU.boughtPrice + " $";
+                PowerSpectxt.text = "功率: " + selectedGPU.power + " W";
                 break;
             case Item.RAM:
                 // RAM uses three rows, so rows four and five are hidden; the sixth row is never
@@ -349,16 +349,16 @@ public class SpecsManager : MonoBehaviour
                 Specs[4].transform.parent.gameObject.SetActive(false);
                 RAM selectedRAM = (RAM)selectedPart;
                 Names[0].text = "类型: ";
-                Specs[0].text = (selectedRAM).Type + string.Empty;
+                Specs[0].text = selectedRAM.Type + string.Empty;
 
                 Names[1].text = "容量: ";
-                Specs[1].text = (selectedRAM).Capacity + " GB";
+                Specs[1].text = selectedRAM.Capacity + " GB";
 
                 Names[2].text = "频率: ";
-                Specs[2].text = (selectedRAM).Frequency + " MHz";
+                Specs[2].text = selectedRAM.Frequency + " MHz";
 
-                PriceTxt.text = (("价格: " + selectedRAM.boughtPrice) + " $");
-                PowerSpectxt.text = ("功率: " + selectedRAM.power) + " W";
+                PriceTxt.text = "价格: " + selectedRAM.boughtPrice + " $";
+                PowerSpectxt.text = "功率: " + selectedRAM.power + " W";
                 break;
             case Item.MOTHERBOARD:
                 MOBO selectedMOBO = (MOBO)selectedPart;
@@ -385,8 +385,8 @@ public class SpecsManager : MonoBehaviour
                 Names[4].text = "接口: ";
                 Specs[4].text = selectedMOBO.SATA + string.Empty;
 
-                PriceTxt.text = (("价格: " + selectedMOBO.boughtPrice) + " $");
-                PowerSpectxt.text = ("功率: " + selectedMOBO.power) + " W";
+                PriceTxt.text = "价格: " + selectedMOBO.boughtPrice + " $";
+                PowerSpectxt.text = "功率: " + selectedMOBO.power + " W";
                 break;
             case Item.STORAGE:
                 DATA selectedDATA = (DATA)selectedPart;
@@ -418,8 +418,8 @@ public class SpecsManager : MonoBehaviour
                 Specs[3].transform.parent.gameObject.SetActive(false);
                 Names[4].transform.parent.gameObject.SetActive(false);
                 Specs[4].transform.parent.gameObject.SetActive(false);
-                PriceTxt.text = ("价格: " + selectedDATA.boughtPrice) + " $";
-                PowerSpectxt.text = ("功率: " + selectedDATA.power) + " W";
+                PriceTxt.text = "价格: " + selectedDATA.boughtPrice + " $";
+                PowerSpectxt.text = "功率: " + selectedDATA.power + " W";
                 break;
             case Item.PSU:
                 PSU selectedPSU = (PSU)selectedPart;
@@ -434,7 +434,7 @@ public class SpecsManager : MonoBehaviour
                 Specs[3].transform.parent.gameObject.SetActive(false);
                 Names[4].transform.parent.gameObject.SetActive(false);
                 Specs[4].transform.parent.gameObject.SetActive(false);
-                PriceTxt.text = ("价格: " + selectedPSU.boughtPrice) + " $";
+                PriceTxt.text = "价格: " + selectedPSU.boughtPrice + " $";
                 PowerSpectxt.text = string.Empty;
                 break;
             case Item.CPU:
@@ -468,8 +468,8 @@ public class SpecsManager : MonoBehaviour
                 Names[4].text = "接口: ";
                 Specs[4].text = selectedCPU.Socket + string.Empty;
 
-                PriceTxt.text = (("价格: " + selectedCPU.boughtPrice) + " $");
-                PowerSpectxt.text = ("功率: " + selectedCPU.power) + " W";
+                PriceTxt.text = "价格: " + selectedCPU.boughtPrice + " $";
+                PowerSpectxt.text = "功率: " + selectedCPU.power + " W";
                 break;
             case Item.CASE:
                 Names[0].transform.parent.gameObject.SetActive(false);
@@ -483,7 +483,7 @@ public class SpecsManager : MonoBehaviour
                 Names[4].transform.parent.gameObject.SetActive(false);
                 Specs[4].transform.parent.gameObject.SetActive(false);
                 PCCASE selectedCASE = (PCCASE)selectedPart;
-                PriceTxt.text = (("价格: " + selectedCASE.boughtPrice) + " $");
+                PriceTxt.text = "价格: " + selectedCASE.boughtPrice + " $";
                 PowerSpectxt.text = string.Empty;
                 break;
         }
@@ -500,7 +500,7 @@ public class SpecsManager : MonoBehaviour
             selectedTxt.color = RedColor;
             insertedTxt.color = GreenColor;
         }
-        else if ((selected > inserted))
+        else if (selected > inserted)
         {
             selectedTxt.color = GreenColor;
             insertedTxt.color = RedColor;
@@ -522,7 +522,7 @@ public class SpecsManager : MonoBehaviour
             selectedTxt.color = RedColor;
             insertedTxt.color = GreenColor;
         }
-        else if ((selected > inserted))
+        else if (selected > inserted)
         {
             selectedTxt.color = GreenColor;
             insertedTxt.color = RedColor;
