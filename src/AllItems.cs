@@ -172,8 +172,7 @@ public class AllItems : MonoBehaviour
 
                 }
                 int yearsPassed = PlayerPrefs.GetInt("year") - 2003;
-                int min = 1;
-                min = yearsPassed / 2 - 1;
+                int min = yearsPassed / 2 - 1;
                 int partsToGen = UnityEngine.Random.Range(min, yearsPassed);
                 for (int i = 0; i < partsToGen; i++)
                 {
@@ -237,7 +236,6 @@ public class AllItems : MonoBehaviour
             }
             for (int j = 1; j < allItems[i].Length + 1; j++)
             {
-                Item itemprefab = allItems[i][j-1];
                 writer.WriteLine(j + ". " + allItems[i][j-1].name + "( " + allItems[i][j - 1].releaseDate + ")");
             }
 
@@ -380,9 +378,8 @@ public class AllItems : MonoBehaviour
             PSUInfo o2 = ItemPrefs.PSUPrefabs[i].GetComponent<PSUInfo>();
             Price price = ItemPrefs.PSUPrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.PSUPrefabs[i].GetComponent<ReleaseDate>();
-            PSUInfo Power = ItemPrefs.PSUPrefabs[i].GetComponent<PSUInfo>();
             Shipping delay = ItemPrefs.PSUPrefabs[i].GetComponent<Shipping>();
-            Power.MaximumPower = psupi.power;
+            o2.MaximumPower = psupi.power;
             o2.Index = psupi.index;
             price.price = psupi.releasePrice;
             o2.GetComponent<Image>().sprite = psupi.sprite;
@@ -644,45 +641,43 @@ public class AllItems : MonoBehaviour
             }
         }
         //SLOTS
-        int j1 = 0;
         bool enhanced = false;
         for (int i = 0; i < ItemsInSlots.Count; i++)
         {
-            j1 = i;
-            overclock = PlayerPrefsX.GetIntArray("SlotOC" + j1, 0, length);
-            overclockTDP = PlayerPrefsX.GetIntArray("SlotOCTDP" + j1, 0, length);
-            price = PlayerPrefsX.GetIntArray("SlotPrice" + j1, 0, length);
-            buyDate = PlayerPrefsX.GetIntArray("SlotBuyDate" + j1, 0, length);
+            overclock = PlayerPrefsX.GetIntArray("SlotOC" + i, 0, length);
+            overclockTDP = PlayerPrefsX.GetIntArray("SlotOCTDP" + i, 0, length);
+            price = PlayerPrefsX.GetIntArray("SlotPrice" + i, 0, length);
+            buyDate = PlayerPrefsX.GetIntArray("SlotBuyDate" + i, 0, length);
             for (int j = 0; j < ItemsInSlots[i].Count; j++)
             {
                 switch (j) {
                     case 0:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedGPUSlot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedGPUSlot" + i, false);
                         break;
                     case 1:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedRAMSlot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedRAMSlot" + i, false);
                         break;
                     case 5:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedCPUSlot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedCPUSlot" + i, false);
                         break;
                     case 7:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM2Slot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM2Slot" + i, false);
                         break;
                     case 8:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM3Slot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM3Slot" + i, false);
                         break;
                     case 9:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM4Slot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM4Slot" + i, false);
                         break;
                     case 10:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM5Slot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM5Slot" + i, false);
                         break;
                     case 11:
-                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM6Slot" + j1, false);
+                        enhanced = PlayerPrefsX.GetBool("EnhancedRAM6Slot" + i, false);
                         break;
                 }
                 
-                int partID = PlayerPrefs.GetInt("Slot[" + (j + 1) + "]Part" + j1);
+                int partID = PlayerPrefs.GetInt("Slot[" + (j + 1) + "]Part" + i);
                 if (partID != 0)
                 {
                     Item crap;
@@ -1082,7 +1077,6 @@ public class AllItems : MonoBehaviour
             {
                 itemsToLoad.Add(ReturnItemFromIndex(shit.type[i], shit.index[i], shit.boughtPrice[i], shit.buyDate[i], shit.enhanced[i], shit.stats[i], shit.stats2[i]));
             }
-            file.Close();
         }
     }
 
@@ -1098,7 +1092,6 @@ public class AllItems : MonoBehaviour
             {
                 itemsToLoad.Add(ReturnItemFromIndex2(shit.type[i], shit.index[i], shit.boughtPrice[i], shit.buyDate[i]));
             }
-            file.Close();
         }
     }
 
@@ -1110,7 +1103,6 @@ public class AllItems : MonoBehaviour
             using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
             itemsToLoad = (int)bf.Deserialize(file);
-            file.Close();
         }
         return itemsToLoad;
     }
@@ -1121,7 +1113,6 @@ public class AllItems : MonoBehaviour
             using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
             itemsToLoad = (float)bf.Deserialize(file);
-            file.Close();
         }
         return itemsToLoad;
     }
@@ -1140,7 +1131,6 @@ public class AllItems : MonoBehaviour
                 Debug.Log(itemsToLoad[i].name);
                 itemsToLoad[i] = ReturnItemFromIndex(shit.type[i], shit.index[i], shit.boughtPrice[i], shit.buyDate[i], shit.enhanced[i], shit.stats[i], shit.stats2[i]);
             }
-            file.Close();
         }
     }
 

@@ -1323,8 +1323,7 @@ public class Benchmark : MonoBehaviour
                 PartInfoValuetxt[2].text = string.Empty + CPU.Cores;
                 PartInfoNametxt[3].text = "执行速度: ";
                 PartInfoValuetxt[3].text = CPU.ClockSpeed + " GHz";
-                double tempscore = 0;
-                tempscore = (score / 1000);
+                double tempscore = score / 1000;
                 if (boosted && score > 0)
                 {
                     BoostText[3].text = "+ " + tempscore.ToString("F3");

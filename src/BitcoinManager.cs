@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using UnityEngine.UI;
 
 public class BitcoinManager : MonoBehaviour 
@@ -20,7 +19,6 @@ public class BitcoinManager : MonoBehaviour
 	int DidBenchmarkYear;
 	int DidBenchmarkMonth;
 	int DidBenchmarkDay;
-	static Dictionary<string,int> cv;
 
 	public void Start()
 	{

@@ -156,17 +156,14 @@ public class OverclockManager : MonoBehaviour
 		// graphics card and 3 percent for memory; the first two are chosen by slot.
 		if(SelectedSlot==5)
 		{
-			CPU cpu=(CPU)part;
 			ccalcul=Power+(OC*22/100);
 		}
 		else if(SelectedSlot==0)
 		{
-			GPU gpu=(GPU)part;
 			ccalcul=Power+(OC*40/100);
 		}
 		else if(part.type==1)
 		{
-			RAM ram=(RAM)part;
 			ccalcul=Power+(OC*3/100);
 		}
 		OCTDPtxt.text=ccalcul+" W";
@@ -178,9 +175,6 @@ public class OverclockManager : MonoBehaviour
 
 	public void ConfirmOverclock()
 	{
-		GPU gpu=new GPU();
-		CPU cpu=new CPU();
-		RAM ram=new RAM();
 		if(InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item!=null&&InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item.index!=-1)
 		{
 			// Range(1,101) returns 1 to 100, so a chance of 100 always succeeds and 0 always
@@ -206,7 +200,7 @@ public class OverclockManager : MonoBehaviour
 				switch(part.type)
 				{
 				case 0:
-					gpu=(GPU)part;
+					GPU gpu=(GPU)part;
 	
 					gpu.ClockSpeed=overcl;
 					gpu.power=ccalcul;
@@ -217,12 +211,12 @@ public class OverclockManager : MonoBehaviour
 				case 9:
 				case 10:
 				case 11:
-					ram=(RAM)part;
+					RAM ram=(RAM)part;
 					ram.Frequency=overcl;
 					ram.power=ccalcul;
 					break;
 				case 5:
-					cpu=(CPU)part;
+					CPU cpu=(CPU)part;
 					// Processor clocks are typed in MHz and stored in GHz.
 					cpu.ClockSpeed= overcl / 1000.0;
 					cpu.power=ccalcul;

@@ -89,8 +89,7 @@ public class ShopScrollList : MonoBehaviour
                 // 4, and Random.Range picks 4 to 9 parts. Duplicates can occur because parts are
                 // drawn with replacement.
                 int partsToBeCreated = PlayerPrefs.GetInt("year") - 2003; // kiek dalis sugeneruos
-                int mod = 1;
-                mod = (partsToBeCreated / 2)-1;
+                int mod = (partsToBeCreated / 2)-1;
                 for (int k = 0, count = UnityEngine.Random.Range(mod, partsToBeCreated); k < count; k++)
                 {
                     // If no part in the category has been released yet, this is Range(0,0), which
@@ -168,11 +167,8 @@ public class ShopScrollList : MonoBehaviour
 
     }
 
-    public void PartBought(Item Part)
+    public void PartBought(Item part)
     {
-        Item part = Part;
-
-
         int daystillRestock = PlayerPrefs.GetInt("daysuntilrestock", 7);
         // Shows the restock notice once the last item of the bought part's category has been sold.
         if (AllItems.instance.ItemsInStock[part.type].Count == 0)

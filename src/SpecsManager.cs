@@ -264,7 +264,6 @@ public class SpecsManager : MonoBehaviour
                 PowerSpectxt.text = selectedCPU.power.ToString();
                 break;
             case Item.CASE:
-                PCCASE selectedCASE = (PCCASE)selectedPart;
                 PowerSpectxt.text = string.Empty;
                 break;
         }
