@@ -110,35 +110,35 @@ public class AllItems : MonoBehaviour
 
     private void GetCPUsReleaseYear(string socket)
     {
-        int max = 222222222;
+        int earliest = 222222222;
         for(int i = 0; i < allItems[5].Length;i++) {
             CPU comp = (CPU)allItems[5][i];
             if (comp.Socket == socket) {
-                if (comp.releaseDate < max) {
-                    max = comp.releaseDate;
+                if (comp.releaseDate < earliest) {
+                    earliest = comp.releaseDate;
                 }
             }
         }
-        Debug.Log("CP " + socket +": "+max);
+        Debug.Log("CP " + socket +": "+earliest);
     }
     private void GetMOBOReleaseYear(string socket) {
-        int max = 222222222;
+        int earliest = 222222222;
         for (int i = 0; i < allItems[2].Length; i++) {
             MOBO comp = (MOBO)allItems[2][i];
             if (comp.CPUSocket == socket) {
-                if (comp.releaseDate < max) {
-                    max = comp.releaseDate;
+                if (comp.releaseDate < earliest) {
+                    earliest = comp.releaseDate;
                 }
             }
         }
-        Debug.Log("MB " + socket + ": " + max);
+        Debug.Log("MB " + socket + ": " + earliest);
     }
 
     private void GenerateNewParts()
     {
-        int day = PlayerPrefs.GetInt("year");
+        int year = PlayerPrefs.GetInt("year");
         int month = PlayerPrefs.GetInt("month");
-        int year = PlayerPrefs.GetInt("day");
+        int day = PlayerPrefs.GetInt("day");
         AvailableItems.Clear();
         for (int i = 0; i < allItems.Count; i++)
         {
@@ -154,17 +154,17 @@ public class AllItems : MonoBehaviour
                     int IPYear = CompletePart.releaseDate / 10000;
                     int IPMonth = (CompletePart.releaseDate / 100) % 100;
                     int IPDay = CompletePart.releaseDate % 100;
-                    if (IPYear < day)
+                    if (IPYear < year)
                     {
                         AddToAvailableParts(j, i, CompletePart);
                     }
-                    else if (IPYear == day)
+                    else if (IPYear == year)
                     {
                         if (IPMonth < month)
                         {
                             AddToAvailableParts(j, i, CompletePart);
                         }
-                        else if (IPMonth == month && IPDay <= year)
+                        else if (IPMonth == month && IPDay <= day)
                         {
                             AddToAvailableParts(j, i, CompletePart);
                         }
@@ -246,7 +246,7 @@ public class AllItems : MonoBehaviour
     public void TransferToItemPrefs() {
         for (int i = 0; i < 6; i++) {
             for (int j = 1; j < allItems[i].Length + 1; j++) {
-                Item cr = allItems[i][j - 1];
+                Item item = allItems[i][j - 1];
                 Price price = null;
                 if (i == 0) {
                     price = ItemPrefs.GPUPrefabs[j].GetComponent<Price>();
@@ -266,173 +266,173 @@ public class AllItems : MonoBehaviour
                 else if (i == 5) {
                     price = ItemPrefs.CPUPrefabs[j].GetComponent<Price>();
                 }
-                price.discountAmmount = cr.discountAmmount;
+                price.discountAmmount = item.discountAmmount;
             }
         }
         for (int i = 1; i < allItems[2].Length + 1; i++) {
-            Item crpoa = allItems[2][i - 1];
+            Item board = allItems[2][i - 1];
             ReleaseDate rd = ItemPrefs.MOBOPrefabs[i].GetComponent<ReleaseDate>();
-            rd.year = crpoa.releaseDate / 10000;
-            rd.month = (crpoa.releaseDate / 100) % 100;
-            rd.day = (crpoa.releaseDate % 100);
+            rd.year = board.releaseDate / 10000;
+            rd.month = (board.releaseDate / 100) % 100;
+            rd.day = (board.releaseDate % 100);
         }
         for (int i = 1; i < allItems[0].Length + 1; i++)
         {
-            GPU cardpi = (GPU)allItems[0][i-1];
-            GraphicsCardInfo o2 = ItemPrefs.GPUPrefabs[i].GetComponent<GraphicsCardInfo>();
+            GPU card = (GPU)allItems[0][i-1];
+            GraphicsCardInfo info = ItemPrefs.GPUPrefabs[i].GetComponent<GraphicsCardInfo>();
             Price price = ItemPrefs.GPUPrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.GPUPrefabs[i].GetComponent<ReleaseDate>();
             PowerInfo Power = ItemPrefs.GPUPrefabs[i].GetComponent<PowerInfo>();
             Shipping delay = ItemPrefs.GPUPrefabs[i].GetComponent<Shipping>();
-            o2.VRAM = cardpi.VRAM;
-            o2.ClockSpeed = cardpi.ClockSpeed;
-            o2.ShaderCores = cardpi.ShaderCores;
-            o2.Bandwidth = cardpi.Bandwidth;
-            o2.MemoryType = cardpi.MemoryType;
-            o2.OtherViewSprite = cardpi.OtherViewSprite;
-            o2.Architecture = cardpi.Architecture;
-            o2.Index = cardpi.index;
-            price.price = cardpi.releasePrice;
-            o2.GetComponent<Image>().sprite = cardpi.sprite;
-            releaseDate.year = cardpi.releaseDate/10000;
-            releaseDate.month = (cardpi.releaseDate/100)%100;
-            releaseDate.day = cardpi.releaseDate % 100;
-            Power.Power = cardpi.power;
-            delay.howLong = cardpi.shipmentTime;
-            o2.transform.GetChild(0).GetComponent<Text>().text = cardpi.name;
+            info.VRAM = card.VRAM;
+            info.ClockSpeed = card.ClockSpeed;
+            info.ShaderCores = card.ShaderCores;
+            info.Bandwidth = card.Bandwidth;
+            info.MemoryType = card.MemoryType;
+            info.OtherViewSprite = card.OtherViewSprite;
+            info.Architecture = card.Architecture;
+            info.Index = card.index;
+            price.price = card.releasePrice;
+            info.GetComponent<Image>().sprite = card.sprite;
+            releaseDate.year = card.releaseDate/10000;
+            releaseDate.month = (card.releaseDate/100)%100;
+            releaseDate.day = card.releaseDate % 100;
+            Power.Power = card.power;
+            delay.howLong = card.shipmentTime;
+            info.transform.GetChild(0).GetComponent<Text>().text = card.name;
         }
         for (int i = 1; i < allItems[1].Length + 1; i++)
         {
-            RAM rampi = (RAM)allItems[1][i - 1];
-            RAMInfo o2 = ItemPrefs.RAMPrefabs[i].GetComponent<RAMInfo>();
+            RAM ram = (RAM)allItems[1][i - 1];
+            RAMInfo info = ItemPrefs.RAMPrefabs[i].GetComponent<RAMInfo>();
             Price price = ItemPrefs.RAMPrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.RAMPrefabs[i].GetComponent<ReleaseDate>();
             PowerInfo Power = ItemPrefs.RAMPrefabs[i].GetComponent<PowerInfo>();
             Shipping delay = ItemPrefs.RAMPrefabs[i].GetComponent<Shipping>();
-            o2.Type = rampi.Type;
-            o2.Capacity = rampi.Capacity;
-            o2.Frequency = rampi.Frequency;
-            o2.OtherViewSprite = rampi.OtherViewSprite;
-            o2.Index = rampi.index;
-            price.price = rampi.releasePrice;
-            o2.GetComponent<Image>().sprite = rampi.sprite;
-            releaseDate.year = rampi.releaseDate / 10000;
-            releaseDate.month = (rampi.releaseDate / 100) % 100;
-            releaseDate.day = rampi.releaseDate % 100;
-            Power.Power = rampi.power;
-            delay.howLong = rampi.shipmentTime;
-            o2.transform.GetChild(0).GetComponent<Text>().text = rampi.name;
+            info.Type = ram.Type;
+            info.Capacity = ram.Capacity;
+            info.Frequency = ram.Frequency;
+            info.OtherViewSprite = ram.OtherViewSprite;
+            info.Index = ram.index;
+            price.price = ram.releasePrice;
+            info.GetComponent<Image>().sprite = ram.sprite;
+            releaseDate.year = ram.releaseDate / 10000;
+            releaseDate.month = (ram.releaseDate / 100) % 100;
+            releaseDate.day = ram.releaseDate % 100;
+            Power.Power = ram.power;
+            delay.howLong = ram.shipmentTime;
+            info.transform.GetChild(0).GetComponent<Text>().text = ram.name;
         }
         for (int i = 1; i < allItems[2].Length + 1; i++)
         {
-            MOBO mobopi = (MOBO)allItems[2][i - 1];
-            MotherboardInfo o2 = ItemPrefs.MOBOPrefabs[i].GetComponent<MotherboardInfo>();
+            MOBO mobo = (MOBO)allItems[2][i - 1];
+            MotherboardInfo info = ItemPrefs.MOBOPrefabs[i].GetComponent<MotherboardInfo>();
             Price price = ItemPrefs.MOBOPrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.MOBOPrefabs[i].GetComponent<ReleaseDate>();
             PowerInfo Power = ItemPrefs.MOBOPrefabs[i].GetComponent<PowerInfo>();
             Shipping delay = ItemPrefs.MOBOPrefabs[i].GetComponent<Shipping>();
-            o2.CPUOverclocking = mobopi.CPUOverclocking;
-            o2.DualChannelRAM = mobopi.DualChannelRAM;
-            o2.CPUSocket = mobopi.CPUSocket;
-            o2.DIMMType = mobopi.DIMMType;
-            o2.PCIType = mobopi.PCIType;
-            o2.SATA = mobopi.SATA;
-            o2.DIMMs = mobopi.DIMMs;
-            o2.PCIx = mobopi.PCIx;
-            o2.Index = mobopi.index;
-            price.price = mobopi.releasePrice;
-            o2.GetComponent<Image>().sprite = mobopi.sprite;
-            releaseDate.year = mobopi.releaseDate / 10000;
-            releaseDate.month = (mobopi.releaseDate / 100) % 100;
-            releaseDate.day = mobopi.releaseDate % 100;
-            Power.Power = mobopi.power;
-            delay.howLong = mobopi.shipmentTime;
-            o2.transform.GetChild(0).GetComponent<Text>().text = mobopi.name;
+            info.CPUOverclocking = mobo.CPUOverclocking;
+            info.DualChannelRAM = mobo.DualChannelRAM;
+            info.CPUSocket = mobo.CPUSocket;
+            info.DIMMType = mobo.DIMMType;
+            info.PCIType = mobo.PCIType;
+            info.SATA = mobo.SATA;
+            info.DIMMs = mobo.DIMMs;
+            info.PCIx = mobo.PCIx;
+            info.Index = mobo.index;
+            price.price = mobo.releasePrice;
+            info.GetComponent<Image>().sprite = mobo.sprite;
+            releaseDate.year = mobo.releaseDate / 10000;
+            releaseDate.month = (mobo.releaseDate / 100) % 100;
+            releaseDate.day = mobo.releaseDate % 100;
+            Power.Power = mobo.power;
+            delay.howLong = mobo.shipmentTime;
+            info.transform.GetChild(0).GetComponent<Text>().text = mobo.name;
         }
         for (int i = 1; i < allItems[3].Length + 1; i++)
         {
-            DATA datapi = (DATA)allItems[3][i - 1];
-            DATAInfo o2 = ItemPrefs.DATAPrefabs[i].GetComponent<DATAInfo>();
+            DATA data = (DATA)allItems[3][i - 1];
+            DATAInfo info = ItemPrefs.DATAPrefabs[i].GetComponent<DATAInfo>();
             Price price = ItemPrefs.DATAPrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.DATAPrefabs[i].GetComponent<ReleaseDate>();
             PowerInfo Power = ItemPrefs.DATAPrefabs[i].GetComponent<PowerInfo>();
             Shipping delay = ItemPrefs.DATAPrefabs[i].GetComponent<Shipping>();
-            o2.StorageInGB = datapi.StorageInGB;
-            o2.Type = datapi.Type;
-            o2.Storage = datapi.Storage;
-            o2.Speed = datapi.Speed;
-            o2.Index = datapi.index;
-            o2.OtherViewSprite = datapi.OtherViewSprite;
-            price.price = datapi.releasePrice;
-            o2.GetComponent<Image>().sprite = datapi.sprite;
-            releaseDate.year = datapi.releaseDate / 10000;
-            releaseDate.month = (datapi.releaseDate / 100) % 100;
-            releaseDate.day = datapi.releaseDate % 100;
-            Power.Power = datapi.power;
-            delay.howLong = datapi.shipmentTime;
-            o2.transform.GetChild(0).GetComponent<Text>().text = datapi.name;
+            info.StorageInGB = data.StorageInGB;
+            info.Type = data.Type;
+            info.Storage = data.Storage;
+            info.Speed = data.Speed;
+            info.Index = data.index;
+            info.OtherViewSprite = data.OtherViewSprite;
+            price.price = data.releasePrice;
+            info.GetComponent<Image>().sprite = data.sprite;
+            releaseDate.year = data.releaseDate / 10000;
+            releaseDate.month = (data.releaseDate / 100) % 100;
+            releaseDate.day = data.releaseDate % 100;
+            Power.Power = data.power;
+            delay.howLong = data.shipmentTime;
+            info.transform.GetChild(0).GetComponent<Text>().text = data.name;
         }
         for (int i = 1; i < allItems[4].Length + 1; i++)
         {
-            PSU psupi = (PSU)allItems[4][i - 1];
-            PSUInfo o2 = ItemPrefs.PSUPrefabs[i].GetComponent<PSUInfo>();
+            PSU psu = (PSU)allItems[4][i - 1];
+            PSUInfo info = ItemPrefs.PSUPrefabs[i].GetComponent<PSUInfo>();
             Price price = ItemPrefs.PSUPrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.PSUPrefabs[i].GetComponent<ReleaseDate>();
             Shipping delay = ItemPrefs.PSUPrefabs[i].GetComponent<Shipping>();
-            o2.MaximumPower = psupi.power;
-            o2.Index = psupi.index;
-            price.price = psupi.releasePrice;
-            o2.GetComponent<Image>().sprite = psupi.sprite;
-            releaseDate.year = psupi.releaseDate / 10000;
-            releaseDate.month = (psupi.releaseDate / 100) % 100;
-            releaseDate.day = psupi.releaseDate % 100;
-            delay.howLong = psupi.shipmentTime;
-            o2.transform.GetChild(0).GetComponent<Text>().text = psupi.name;
+            info.MaximumPower = psu.power;
+            info.Index = psu.index;
+            price.price = psu.releasePrice;
+            info.GetComponent<Image>().sprite = psu.sprite;
+            releaseDate.year = psu.releaseDate / 10000;
+            releaseDate.month = (psu.releaseDate / 100) % 100;
+            releaseDate.day = psu.releaseDate % 100;
+            delay.howLong = psu.shipmentTime;
+            info.transform.GetChild(0).GetComponent<Text>().text = psu.name;
         }
         for (int i = 1; i < allItems[5].Length + 1; i++)
         {
-            CPU cpupi = (CPU)allItems[5][i - 1];
-            ProcessorInfo o2 = ItemPrefs.CPUPrefabs[i].GetComponent<ProcessorInfo>();
+            CPU cpu = (CPU)allItems[5][i - 1];
+            ProcessorInfo info = ItemPrefs.CPUPrefabs[i].GetComponent<ProcessorInfo>();
             Price price = ItemPrefs.CPUPrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.CPUPrefabs[i].GetComponent<ReleaseDate>();
             PowerInfo Power = ItemPrefs.CPUPrefabs[i].GetComponent<PowerInfo>();
             Shipping delay = ItemPrefs.CPUPrefabs[i].GetComponent<Shipping>();
-            o2.Hyperthreading = cpupi.Hyperthreading;
-            o2.TurboBoost = cpupi.TurboBoost;
-            o2.K = cpupi.K;
-            o2.T = cpupi.T;
-            o2.Cores = cpupi.Cores;
-            o2.PowerConsumption = cpupi.power;
-            o2.ClockSpeed = cpupi.ClockSpeed;
-            o2.Socket = cpupi.Socket;
-            o2.Index = cpupi.index;
-            price.price = cpupi.releasePrice;
-            o2.GetComponent<Image>().sprite = cpupi.sprite;
-            releaseDate.year = cpupi.releaseDate / 10000;
-            releaseDate.month = (cpupi.releaseDate / 100) % 100;
-            releaseDate.day = cpupi.releaseDate % 100;
-            Power.Power = cpupi.power;
-            delay.howLong = cpupi.shipmentTime;
-            o2.transform.GetChild(0).GetComponent<Text>().text = cpupi.name;
+            info.Hyperthreading = cpu.Hyperthreading;
+            info.TurboBoost = cpu.TurboBoost;
+            info.K = cpu.K;
+            info.T = cpu.T;
+            info.Cores = cpu.Cores;
+            info.PowerConsumption = cpu.power;
+            info.ClockSpeed = cpu.ClockSpeed;
+            info.Socket = cpu.Socket;
+            info.Index = cpu.index;
+            price.price = cpu.releasePrice;
+            info.GetComponent<Image>().sprite = cpu.sprite;
+            releaseDate.year = cpu.releaseDate / 10000;
+            releaseDate.month = (cpu.releaseDate / 100) % 100;
+            releaseDate.day = cpu.releaseDate % 100;
+            Power.Power = cpu.power;
+            delay.howLong = cpu.shipmentTime;
+            info.transform.GetChild(0).GetComponent<Text>().text = cpu.name;
         }
         for (int i = 1; i < allItems[6].Length + 1; i++)
         {
-            PCCASE casepi = (PCCASE)allItems[6][i - 1];
-            Index o2 = ItemPrefs.CasePrefabs[i].GetComponent<Index>();
+            PCCASE _case = (PCCASE)allItems[6][i - 1];
+            Index info = ItemPrefs.CasePrefabs[i].GetComponent<Index>();
             Price price = ItemPrefs.CasePrefabs[i].GetComponent<Price>();
             ReleaseDate releaseDate = ItemPrefs.CasePrefabs[i].GetComponent<ReleaseDate>();
             PowerInfo Power = ItemPrefs.CasePrefabs[i].GetComponent<PowerInfo>();
             Shipping delay = ItemPrefs.CasePrefabs[i].GetComponent<Shipping>();
-            o2.index = casepi.index;
-            price.price = casepi.releasePrice;
-            o2.GetComponent<Image>().sprite = casepi.sprite;
-            o2.transform.GetChild(1).GetComponent<Image>().sprite = casepi.spriteFront;
-            o2.transform.GetChild(2).GetComponent<Image>().sprite = casepi.spritePanel;
-            releaseDate.year = casepi.releaseDate / 10000;
-            releaseDate.month = (casepi.releaseDate / 100) % 100;
-            releaseDate.day = casepi.releaseDate % 100;
-            delay.howLong = casepi.shipmentTime;
-            o2.transform.GetChild(0).GetComponent<Text>().text = casepi.name;
+            info.index = _case.index;
+            price.price = _case.releasePrice;
+            info.GetComponent<Image>().sprite = _case.sprite;
+            info.transform.GetChild(1).GetComponent<Image>().sprite = _case.spriteFront;
+            info.transform.GetChild(2).GetComponent<Image>().sprite = _case.spritePanel;
+            releaseDate.year = _case.releaseDate / 10000;
+            releaseDate.month = (_case.releaseDate / 100) % 100;
+            releaseDate.day = _case.releaseDate % 100;
+            delay.howLong = _case.shipmentTime;
+            info.transform.GetChild(0).GetComponent<Text>().text = _case.name;
         }
 
     }
@@ -680,11 +680,11 @@ public class AllItems : MonoBehaviour
                 int partID = PlayerPrefs.GetInt("Slot[" + (j + 1) + "]Part" + i);
                 if (partID != 0)
                 {
-                    Item crap;
+                    Item part;
                     if (j < 6)
                     {
-                        crap = Instantiate(allItems[j][partID - 1]);
-                        ItemsInSlots[i][j] = crap;
+                        part = Instantiate(allItems[j][partID - 1]);
+                        ItemsInSlots[i][j] = part;
                         if (price.Length > j + 1)
                         {
                             ItemsInSlots[i][j].boughtPrice = price[j+1];
@@ -701,8 +701,8 @@ public class AllItems : MonoBehaviour
                     }
                     else if (j == 11)
                     {
-                        crap = Instantiate(allItems[6][partID - 1]);
-                        ItemsInSlots[i][6] = crap;
+                        part = Instantiate(allItems[6][partID - 1]);
+                        ItemsInSlots[i][6] = part;
                         if (price.Length > 12)
                         {
                             ItemsInSlots[i][6].boughtPrice = price[j + 1];
@@ -719,10 +719,10 @@ public class AllItems : MonoBehaviour
                     }
                     else
                     {
-                        crap = Instantiate(allItems[1][partID - 1]);
+                        part = Instantiate(allItems[1][partID - 1]);
                         switch (j) {
                             case 6:
-                                ItemsInSlots[i][7] = crap;
+                                ItemsInSlots[i][7] = part;
                                 if (price.Length > 7)
                                 {
                                     ItemsInSlots[i][7].boughtPrice = price[j + 1];
@@ -738,7 +738,7 @@ public class AllItems : MonoBehaviour
                                 ItemsInSlots[i][7].Enhanced = enhanced;
                                 break;
                             case 7:
-                                ItemsInSlots[i][8] = crap;
+                                ItemsInSlots[i][8] = part;
                                 if (price.Length > 8)
                                 {
                                     ItemsInSlots[i][8].boughtPrice = price[j + 1];
@@ -754,7 +754,7 @@ public class AllItems : MonoBehaviour
                                 ItemsInSlots[i][8].Enhanced = enhanced;
                                 break;
                             case 8:
-                                ItemsInSlots[i][9] = crap;
+                                ItemsInSlots[i][9] = part;
                                 if (price.Length > 9)
                                 {
                                     ItemsInSlots[i][9].boughtPrice = price[j + 1];
@@ -770,7 +770,7 @@ public class AllItems : MonoBehaviour
                                 ItemsInSlots[i][9].Enhanced = enhanced;
                                 break;
                             case 9:
-                                ItemsInSlots[i][10] = crap;
+                                ItemsInSlots[i][10] = part;
                                 if (price.Length > 10)
                                 {
                                     ItemsInSlots[i][10].boughtPrice = price[j + 1];
@@ -786,7 +786,7 @@ public class AllItems : MonoBehaviour
                                 ItemsInSlots[i][10].Enhanced = enhanced;
                                 break;
                             case 10:
-                                ItemsInSlots[i][11] = crap;
+                                ItemsInSlots[i][11] = part;
                                 if (price.Length > 11)
                                 {
                                     ItemsInSlots[i][11].boughtPrice = price[j + 1];
@@ -802,7 +802,7 @@ public class AllItems : MonoBehaviour
                                 ItemsInSlots[i][11].Enhanced = enhanced;
                                 break;
                             case 11:
-                                ItemsInSlots[i][12] = crap;
+                                ItemsInSlots[i][12] = part;
                                 if (price.Length > 12)
                                 {
                                     ItemsInSlots[i][12].boughtPrice = price[j + 1];
@@ -904,15 +904,15 @@ public class AllItems : MonoBehaviour
         }
 
         //CART
-        string[] cd2 = PlayerPrefsX.GetStringArray("dalys");
-        boxtypes = new int[cd2.Length];
+        string[] cartTypes = PlayerPrefsX.GetStringArray("dalys");
+        boxtypes = new int[cartTypes.Length];
         index = PlayerPrefsX.GetIntArray("cartParts");
         buyDate = PlayerPrefsX.GetIntArray("buyDate");
         price = PlayerPrefsX.GetIntArray("kainaStack");
         Enhanced = new bool[0];
-        for (int i = 0; i < cd2.Length; i++)
+        for (int i = 0; i < cartTypes.Length; i++)
         {
-            switch (cd2[i])
+            switch (cartTypes[i])
                 {
                     case "GPU":
                         boxtypes[i] = 0;
@@ -1072,10 +1072,10 @@ public class AllItems : MonoBehaviour
             BinaryFormatter bf = new BinaryFormatter();
             using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
-            ItemData shit = (ItemData)bf.Deserialize(file);
-            for (int i = 0; i < shit.stats.Count(); i++)
+            ItemData data = (ItemData)bf.Deserialize(file);
+            for (int i = 0; i < data.stats.Count(); i++)
             {
-                itemsToLoad.Add(ReturnItemFromIndex(shit.type[i], shit.index[i], shit.boughtPrice[i], shit.buyDate[i], shit.enhanced[i], shit.stats[i], shit.stats2[i]));
+                itemsToLoad.Add(ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i]));
             }
         }
     }
@@ -1087,10 +1087,10 @@ public class AllItems : MonoBehaviour
             BinaryFormatter bf = new BinaryFormatter();
             using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
-            ItemData2 shit = (ItemData2)bf.Deserialize(file);
-            for (int i = 0; i < shit.type.Length; i++)
+            ItemData2 data = (ItemData2)bf.Deserialize(file);
+            for (int i = 0; i < data.type.Length; i++)
             {
-                itemsToLoad.Add(ReturnItemFromIndex2(shit.type[i], shit.index[i], shit.boughtPrice[i], shit.buyDate[i]));
+                itemsToLoad.Add(ReturnItemFromIndex2(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i]));
             }
         }
     }
@@ -1124,12 +1124,12 @@ public class AllItems : MonoBehaviour
             BinaryFormatter bf = new BinaryFormatter();
             using FileStream file = File.Open(Application.persistentDataPath + "/" + filename + ".dat", FileMode.Open);
 
-            ItemData shit = (ItemData)bf.Deserialize(file);
-            for (int i = 0; i < shit.stats.Count(); i++)
+            ItemData data = (ItemData)bf.Deserialize(file);
+            for (int i = 0; i < data.stats.Count(); i++)
             {
                 Debug.Log("a");
                 Debug.Log(itemsToLoad[i].name);
-                itemsToLoad[i] = ReturnItemFromIndex(shit.type[i], shit.index[i], shit.boughtPrice[i], shit.buyDate[i], shit.enhanced[i], shit.stats[i], shit.stats2[i]);
+                itemsToLoad[i] = ReturnItemFromIndex(data.type[i], data.index[i], data.boughtPrice[i], data.buyDate[i], data.enhanced[i], data.stats[i], data.stats2[i]);
             }
         }
     }
@@ -1224,15 +1224,15 @@ public class AllItems : MonoBehaviour
 
     public void SaveItemSlots()
     {
-        Item shit = new Item();
-        shit.type = -1;
+        Item empty = new Item();
+        empty.type = -1;
         for (int a = 0; a < ItemsInSlots.Count; a++)
         {
             for (int g = 0; g < ItemsInSlots[a].Count; g++)
             {
                 if (ItemsInSlots[a][g] == null)
                 {
-                    ItemsInSlots[a][g] = shit;
+                    ItemsInSlots[a][g] = empty;
                 }
             }
         }
@@ -1283,15 +1283,15 @@ public class AllItems : MonoBehaviour
 
     public void BckpSaveItemSlots()
     {
-        Item shit = new Item();
-        shit.type = -1;
+        Item empty = new Item();
+        empty.type = -1;
         for (int a = 0; a < ItemsInSlots.Count; a++)
         {
             for (int g = 0; g < ItemsInSlots[a].Count; g++)
             {
                 if (ItemsInSlots[a][g] == null)
                 {
-                    ItemsInSlots[a][g] = shit;
+                    ItemsInSlots[a][g] = empty;
                 }
             }
         }

@@ -2320,19 +2320,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.PSUPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.PSUPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2363,19 +2363,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.PSUPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.PSUPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2518,19 +2518,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.GPUPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.GPUPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2561,19 +2561,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.GPUPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.GPUPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2649,19 +2649,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.CPUPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.CPUPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2691,19 +2691,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.CPUPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.CPUPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2760,19 +2760,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.RAMPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.RAMPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2803,19 +2803,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.RAMPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.RAMPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2920,19 +2920,19 @@ public class Benchmark : MonoBehaviour
             ReleaseDate partDate = ItemPref.DATAPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.DATAPrefabs[i]);
 
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {
@@ -2962,19 +2962,19 @@ public class Benchmark : MonoBehaviour
         {
             ReleaseDate partDate = ItemPref.DATAPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.DATAPrefabs[i]);
-            bool boprice = false;
+            bool withinBudget = false;
             if (BenchmarkInfo.BudgetLimit == 0)
             {
-                boprice = true;
+                withinBudget = true;
             }
             else
             {
                 if (price <= BenchmarkInfo.BudgetLimit)
                 {
-                    boprice = true;
+                    withinBudget = true;
                 }
             }
-            if (boprice)
+            if (withinBudget)
             {
                 if (partDate.year < year)
                 {

@@ -31,10 +31,10 @@ public class BitcoinManager : MonoBehaviour
 		}
 		RecheckIfFullBitcoin ();
 		// The benchmark date uses the same packed yyyymmdd layout as item purchase dates.
-		int hh=PlayerPrefs.GetInt ("didBenchmarkDate",20080101);
-		DidBenchmarkDay=hh%100;
-		DidBenchmarkMonth=(hh/100)%100;
-		DidBenchmarkYear=hh/10000;
+		int benchmarkDate=PlayerPrefs.GetInt ("didBenchmarkDate",20080101);
+		DidBenchmarkDay=benchmarkDate%100;
+		DidBenchmarkMonth=(benchmarkDate/100)%100;
+		DidBenchmarkYear=benchmarkDate/10000;
 	}
 	public void RecheckPC(int PCID)
 	{
@@ -172,24 +172,24 @@ public class BitcoinManager : MonoBehaviour
 		GPU gpu=(GPU)AllItems.instance.ItemsInSlots[PCID][0];
 		PSU psu=(PSU)AllItems.instance.ItemsInSlots[PCID][4];
 		Ammount=BitcoinMiningGPU(gpu);
-		float bonusss = 0;
+		float bonus = 0;
 		// Power supply headroom over the build's power adds 3 to 20 percent; for example, 350 W
 		// spare gives 10 percent.
 		if (psu.power - buildPower >= 500) 
 		{
-			bonusss+=20;
+			bonus+=20;
 		} else if (psu.power - buildPower >= 400) 
 		{
-			bonusss+=15;
+			bonus+=15;
 		} else if(psu.power - buildPower >= 300)
 		{
-			bonusss+=10;
+			bonus+=10;
 		} else if(psu.power - buildPower >= 200)
 		{
-			bonusss+=5;
+			bonus+=5;
 		} else if(psu.power - buildPower >= 100)
 		{
-			bonusss+=3;
+			bonus+=3;
 		}
 		// A benchmark within the last few days adds 50 percent, so with 10 percent headroom as
 		// well the rate is multiplied by 1.6.
@@ -199,26 +199,26 @@ public class BitcoinManager : MonoBehaviour
 			{
 				if(DateScript.day - DidBenchmarkDay <= 3)
 				{
-					bonusss+=50;
+					bonus+=50;
 				}
 			} 
 			else if (DateScript.month - DidBenchmarkMonth < 2) 
 			{
 				if(DateScript.day + (DateScript.monthExample[DidBenchmarkMonth] - DidBenchmarkDay) <= 3)
 				{
-					bonusss+=50;
+					bonus+=50;
 				}
 			}
 		}else if (DateScript.month == 1 && DateScript.year - DidBenchmarkYear == 1 && DidBenchmarkMonth == 12) 
 		{
 			if(DateScript.day + (DateScript.monthExample[DidBenchmarkMonth] - DidBenchmarkDay) <= 7)
 			{
-				bonusss+=50;
+				bonus+=50;
 			}
 		}
 		// The bonus percentage becomes a multiplier; 15 becomes 1.15.
-		bonusss = bonusss / 100 + 1;
-		Ammount *= bonusss;
+		bonus = bonus / 100 + 1;
+		Ammount *= bonus;
 
 		return Ammount;
 	}

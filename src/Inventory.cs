@@ -123,12 +123,12 @@ public class Inventory : MonoBehaviour
     }
 
     //delete specific part
-    public void DeletePartFromSlot(int type)
+    public void DeletePartFromSlot(int slot)
     {
-        // The slot is addressed by type here but by selectedSlot below, so both must name the same
-        // slot. The item is dropped, not returned to the inventory.
-        Item item = PCSlots[selectedPC][type].transform.GetChild(0).GetComponent<ItemFrame>().item;
-        PCSlots[selectedPC][type].transform.GetChild(0).GetComponent<ItemFrame>().item = null;
+        // The slot is addressed by its argument here but by selectedSlot below, so both must name
+        // the same slot. The item is dropped, not returned to the inventory.
+        Item item = PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<ItemFrame>().item;
+        PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<ItemFrame>().item = null;
 
         if (item.type == 0 || item.type == 1 || item.type == 5)
         {
@@ -137,7 +137,7 @@ public class Inventory : MonoBehaviour
                 PCSlots[selectedPC][selectedSlot].transform.GetChild(2).gameObject.SetActive(false);
             }
         }
-        AllItems.instance.ItemsInSlots[selectedPC][type] = null;
+        AllItems.instance.ItemsInSlots[selectedPC][slot] = null;
 
         PCSlots[selectedPC][selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
         PCSlots[selectedPC][selectedSlot].transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();

@@ -151,22 +151,22 @@ public class OverclockManager : MonoBehaviour
 		OCSlider.maxValue=OCLimit;
 		WonOverclock.gameObject.SetActive(false);
 		LostOverclock.gameObject.SetActive(false);
-		int ccalcul=Power;
+		int newPower=Power;
 		// Power draw rises by 22 percent of the overclock for a processor, 40 percent for a
 		// graphics card and 3 percent for memory; the first two are chosen by slot.
 		if(SelectedSlot==5)
 		{
-			ccalcul=Power+(OC*22/100);
+			newPower=Power+(OC*22/100);
 		}
 		else if(SelectedSlot==0)
 		{
-			ccalcul=Power+(OC*40/100);
+			newPower=Power+(OC*40/100);
 		}
 		else if(part.type==1)
 		{
-			ccalcul=Power+(OC*3/100);
+			newPower=Power+(OC*3/100);
 		}
-		OCTDPtxt.text=ccalcul+" W";
+		OCTDPtxt.text=newPower+" W";
 	}
 	public void Back()
 	{
@@ -183,19 +183,19 @@ public class OverclockManager : MonoBehaviour
 			if(randomovr<=chance)
 			{
 				int overcl =int.Parse(OCAmmount.text);
-				int ccalcul=(100 *OC/80);
+				int newPower=(100 *OC/80);
 				
 				if(SelectedSlot==5)
 				{
-					ccalcul=Power+(OC*22/100);
+					newPower=Power+(OC*22/100);
 				}
 				else if(SelectedSlot==0)
 				{
-					ccalcul=Power+(OC*40/100);
+					newPower=Power+(OC*40/100);
 				}
 				else if(SelectedSlot==1||SelectedSlot==7||SelectedSlot==8||SelectedSlot==9||SelectedSlot==10||SelectedSlot==11)
 				{
-					ccalcul=Power+(OC*3/100);
+					newPower=Power+(OC*3/100);
 				}
 				switch(part.type)
 				{
@@ -203,7 +203,7 @@ public class OverclockManager : MonoBehaviour
 					GPU gpu=(GPU)part;
 	
 					gpu.ClockSpeed=overcl;
-					gpu.power=ccalcul;
+					gpu.power=newPower;
 					break;
 				case 1:
 				case 6:
@@ -213,13 +213,13 @@ public class OverclockManager : MonoBehaviour
 				case 11:
 					RAM ram=(RAM)part;
 					ram.Frequency=overcl;
-					ram.power=ccalcul;
+					ram.power=newPower;
 					break;
 				case 5:
 					CPU cpu=(CPU)part;
 					// Processor clocks are typed in MHz and stored in GHz.
 					cpu.ClockSpeed= overcl / 1000.0;
-					cpu.power=ccalcul;
+					cpu.power=newPower;
 					break;
 				}
 				AllItems.instance.SaveItemSlots();
