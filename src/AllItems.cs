@@ -1144,19 +1144,19 @@ public class AllItems : MonoBehaviour
             rt.Enhanced = enhanced;
             switch (type)
             {
-                case 0:
+                case Item.GRAPHIC_CARD:
                     GPU gpu = (GPU)rt;
                     gpu.ClockSpeed = (int)stats1;
                     gpu.power = stats2;
                     rt = gpu;
                     break;
-                case 1:
+                case Item.RAM:
                     RAM ram = (RAM)rt;
                     ram.Frequency = (int)stats1;
                     ram.power = stats2;
                     rt = ram;
                     break;
-                case 5:
+                case Item.CPU:
                     CPU cpu = (CPU)rt;
                     cpu.ClockSpeed = stats1;
                     cpu.power = stats2;

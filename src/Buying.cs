@@ -69,7 +69,7 @@ public class Buying : MonoBehaviour {
         // leaves the previous text in the rows.
         switch (part.type)
         {
-            case 0: // GPU
+            case Item.GRAPHIC_CARD:
                 if (part is GPU)
                 {
                     GPU gpu = (GPU)part;
@@ -85,7 +85,7 @@ public class Buying : MonoBehaviour {
                     PartSpecstext2[4].text = gpu.MemoryType.ToString();
                 }
                 break;
-            case 1: // RAM
+            case Item.RAM:
                 if (part is RAM)
                 {
                     RAM ram = (RAM)part;
@@ -101,7 +101,7 @@ public class Buying : MonoBehaviour {
                     PartSpecstext2[2].text = ram.Frequency + " MHz";
                 }
                 break;
-            case 2: // MOBO
+            case Item.MOTHERBOARD:
                 if (part is MOBO)
                 {
                     MOBO mobo = (MOBO)part;
@@ -124,7 +124,7 @@ public class Buying : MonoBehaviour {
                     PartSpecstext2[4].text = mobo.SATA.ToString();
                 }
                 break;
-            case 3: // DATA
+            case Item.STORAGE:
                 if (part is DATA)
                 {
                     DATA data = (DATA)part;
@@ -156,7 +156,7 @@ public class Buying : MonoBehaviour {
                     PartSpecstext2[4].transform.parent.gameObject.SetActive(false);
                 }
                 break;
-            case 4: // PSU
+            case Item.PSU:
                 if (part is PSU)
                 {
                     PSU psu = (PSU)part;
@@ -172,7 +172,7 @@ public class Buying : MonoBehaviour {
                     PartSpecstext2[0].text = psu.power + " W";
                 }
                 break;
-            case 5: // CPU
+            case Item.CPU:
                 if (part is CPU)
                 {
                     CPU cpu = (CPU)part;
@@ -204,7 +204,7 @@ public class Buying : MonoBehaviour {
                 }
                 break;
             // Cases have no spec rows; instead the three layered sprites make up the preview.
-            case 6: // PCCASE
+            case Item.CASE:
                 PartSpecstext[0].transform.parent.gameObject.SetActive(false);
                 PartSpecstext2[0].transform.parent.gameObject.SetActive(false);
                 PartSpecstext[1].transform.parent.gameObject.SetActive(false);

@@ -130,7 +130,7 @@ public class Inventory : MonoBehaviour
         Item item = PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<ItemFrame>().item;
         PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<ItemFrame>().item = null;
 
-        if (item.type == 0 || item.type == 1 || item.type == 5)
+        if (item.type == Item.GRAPHIC_CARD || item.type == Item.RAM || item.type == Item.CPU)
         {
             if (PCSlots[selectedPC][selectedSlot].transform.GetChild(2) != null)
             {
@@ -229,7 +229,7 @@ public class Inventory : MonoBehaviour
         ItemButtons[item.type].Add(g);
         g.transform.GetChild(1).GetComponent<ItemFrame>().item = item;
         PCSlots[selectedPC][selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item = null;
-        if (item.type == 0 || item.type == 1 || item.type == 5)
+        if (item.type == Item.GRAPHIC_CARD || item.type == Item.RAM || item.type == Item.CPU)
         {
             if (PCSlots[selectedPC][selectedSlot].transform.GetChild(2) != null)
             {
@@ -346,7 +346,7 @@ public class Inventory : MonoBehaviour
         ItemFrame f = g.transform.GetChild(1).GetComponent<ItemFrame>();
         f.item = AllItems.instance.ItemsInInventory[type][index];
         f.Recheck();
-        if (type == 6)
+        if (type == Item.CASE)
         {
             PCCASE c = (PCCASE)AllItems.instance.ItemsInInventory[type][index];
             f.transform.GetChild(0).GetComponent<Image>().sprite = c.spriteFront;

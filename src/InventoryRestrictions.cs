@@ -36,7 +36,7 @@ public class InventoryRestrictions : MonoBehaviour
                         Item item = InventoryScript.ItemButtons[i][j].transform.GetChild(1).GetComponent<ItemFrame>().item;
                         switch (item.type)
                         {
-                            case 1:
+                            case Item.RAM:
                                 RAM ram = (RAM)item;
                                 if (mobo.DIMMType == ram.Type)
                                 {
@@ -47,7 +47,7 @@ public class InventoryRestrictions : MonoBehaviour
                                     item.insertable = false;
                                 }
                                 break;
-                            case 5:
+                            case Item.CPU:
                                 CPU cpu = (CPU)item;
                                 bool b = false;
                                 // These socket pairs are accepted as well as an exact match. AM3

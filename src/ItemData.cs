@@ -35,17 +35,17 @@ public class ItemData
             // arrays. The casts throw if an item's type disagrees with its class.
             switch (item[i].type)
             {
-                case 0:
+                case Item.GRAPHIC_CARD:
                     GPU a = (GPU)item[i];
                     stats[i] = a.ClockSpeed;
                     stats2[i] = a.power;
                     break;
-                case 1:
+                case Item.RAM:
                     RAM b = (RAM)item[i];
                     stats[i] = b.Frequency;
                     stats2[i] = b.power;
                     break;
-                case 5:
+                case Item.CPU:
                     CPU c = (CPU)item[i];
                     stats[i] = c.ClockSpeed;
                     stats2[i] = c.power;

@@ -28,7 +28,7 @@ public class ItemFrame : MonoBehaviour
 			}
 			// For types 0, 1 and 5 the parent's third child is shown only while the item is
 			// Enhanced.
-			if(item.type==0||item.type==1||item.type==5)
+			if(item.type==Item.GRAPHIC_CARD||item.type==Item.RAM||item.type==Item.CPU)
 			{
 				if(transform.parent.GetChild(2)!=null&&transform.parent.GetChild(2).GetComponent<Image>()!=null)
 				{
@@ -43,7 +43,7 @@ public class ItemFrame : MonoBehaviour
 					
 				}
 			}
-			if(item.type==6)
+			if(item.type==Item.CASE)
 			{
 				PCCASE pccase = (PCCASE)item;
 				transform.GetChild(0).GetComponent<Image>().sprite=pccase.spriteFront;

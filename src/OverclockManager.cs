@@ -41,7 +41,7 @@ public class OverclockManager : MonoBehaviour
 		MOBO refMOBO = (MOBO)AllItems.instance.ItemsInSlots [InventoryScript.selectedPC] [2];
 		switch(Part.type)
 		{
-		case 0:			
+		case Item.GRAPHIC_CARD:			
 			GPU gpu=(GPU)Part;
 			OCInfotxt.text="Clock Speed: ";
 			infoBeforeOC=gpu.ClockSpeed;
@@ -70,7 +70,7 @@ public class OverclockManager : MonoBehaviour
                  OCLimit=140;
              }
 		break;
-		case 1:
+		case Item.RAM:
 			RAM ram=(RAM)Part;
 			OCInfotxt.text="Frequency: ";
 			infoBeforeOC=ram.Frequency;
@@ -95,7 +95,7 @@ public class OverclockManager : MonoBehaviour
                  OCLimit=350;
              }
 		break;
-		case 5:
+		case Item.CPU:
 			CPU cpu=(CPU)Part;
 			OCInfotxt.text="Clock Speed: ";
 			infoBeforeOC=(int)(cpu.ClockSpeed * 1000);
@@ -162,7 +162,7 @@ public class OverclockManager : MonoBehaviour
 		{
 			newPower=Power+(OC*40/100);
 		}
-		else if(part.type==1)
+		else if(part.type==Item.RAM)
 		{
 			newPower=Power+(OC*3/100);
 		}
@@ -199,13 +199,13 @@ public class OverclockManager : MonoBehaviour
 				}
 				switch(part.type)
 				{
-				case 0:
+				case Item.GRAPHIC_CARD:
 					GPU gpu=(GPU)part;
 	
 					gpu.ClockSpeed=overcl;
 					gpu.power=newPower;
 					break;
-				case 1:
+				case Item.RAM:
 				case 6:
 				case 8:
 				case 9:
@@ -215,7 +215,7 @@ public class OverclockManager : MonoBehaviour
 					ram.Frequency=overcl;
 					ram.power=newPower;
 					break;
-				case 5:
+				case Item.CPU:
 					CPU cpu=(CPU)part;
 					// Processor clocks are typed in MHz and stored in GHz.
 					cpu.ClockSpeed= overcl / 1000.0;

@@ -103,7 +103,7 @@ public class SellManager : MonoBehaviour
 				// the PC's restrictions and mining state are checked again.
 				AllItems.instance.ItemsInSlots [InvScript.selectedPC] [InvScript.selectedSlot] = null;
 				
-				if (ItemFrame.item.type == 6) 
+				if (ItemFrame.item.type == Item.CASE) 
 				{
 					ItemFrame.transform.GetChild (0).GetComponent<Image> ().sprite = null;
 					ItemFrame.transform.GetChild (0).GetComponent<DeactivateSelf> ().Recheck ();
@@ -114,7 +114,7 @@ public class SellManager : MonoBehaviour
 				InvScript.PCRepr.RemovedPartFromPC (ItemFrame.item, InvScript.selectedSlot, InvScript.selectedPC);
 
 
-				if (ItemFrame.item.type == 0 || ItemFrame.item.type == 1 || ItemFrame.item.type == 5) 
+				if (ItemFrame.item.type == Item.GRAPHIC_CARD || ItemFrame.item.type == Item.RAM || ItemFrame.item.type == Item.CPU) 
 				{
 					if (ItemFrame.transform.parent.GetChild (2) != null) 
 					{

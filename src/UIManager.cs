@@ -183,7 +183,7 @@ public class UIManager: MonoBehaviour
         // other slot the index equals the item type. InsertPart uses the reverse mapping.
         if (SelectedSlot.SlotIndex == 7|| SelectedSlot.SlotIndex == 8 || SelectedSlot.SlotIndex == 9 || SelectedSlot.SlotIndex == 10 || SelectedSlot.SlotIndex == 11)
         {
-            type = 1;
+            type = Item.RAM;
         }
         else if (SelectedSlot.SlotIndex == 12)
         {
@@ -251,7 +251,7 @@ public class UIManager: MonoBehaviour
     /// </summary>
     public void InsertPart()
     {
-        if (SelectedItemSlot.item.type == 1)
+        if (SelectedItemSlot.item.type == Item.RAM)
         {
             ChooseSlotToInsertPart();
         }
@@ -437,7 +437,7 @@ public class UIManager: MonoBehaviour
         {
             SlotSelection[i].SetActive(false);
         }
-        if (SelectedItemSlot.item.type == 1)
+        if (SelectedItemSlot.item.type == Item.RAM)
         {
             for (int i = 0; i < MOBOPart.DIMMs; i++)
             {
@@ -467,7 +467,7 @@ public class UIManager: MonoBehaviour
 
     public void ConfirmSlot(SlotInfo slot)
     {
-        if (SelectedItemSlot.item.type == 1)
+        if (SelectedItemSlot.item.type == Item.RAM)
         {
             InventoryScript.selectedSlot = slot.SlotIndex;
             // The choice's index is reset after being read; ChooseSlotToInsertPart writes it again

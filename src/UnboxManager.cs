@@ -66,7 +66,7 @@ public class UnboxManager : MonoBehaviour
         string name = item.name;
         // Only type 6 parts, which are cast to PCCASE, supply extra box and panel sprites. For
         // other types they stay null and their overlay images stay hidden.
-        if (item.type == 6)
+        if (item.type == Item.CASE)
         {
             PCCASE casecomponent = (PCCASE)item;
              box = casecomponent.spriteFront;
