@@ -305,7 +305,7 @@ public class Inventory : MonoBehaviour
             ItemButtons.Add(new List<GameObject>(0));
             for (int j = 0; j < AllItems.instance.ItemsInInventory[i].Count; j++)
             {
-                GameObject g = Instantiate(ButtonPref, ItemWindow.transform.GetChild(0).GetChild(0).transform);
+                GameObject g = Instantiate(ButtonPref, ItemWindow.transform.GetChild(0).GetChild(0));
                 ItemButtons[i].Add(g);
                 ItemFrame f = g.transform.GetChild(1).GetComponent<ItemFrame>();
 
@@ -335,7 +335,7 @@ public class Inventory : MonoBehaviour
 
     public void SpawnOneItem(int type, int index)
     {
-        GameObject g = Instantiate(ButtonPref, ItemWindow.transform.GetChild(0).GetChild(0).transform);
+        GameObject g = Instantiate(ButtonPref, ItemWindow.transform.GetChild(0).GetChild(0));
         // Adds lists until index type exists. Example: with 3 lists and type 5, lists 3, 4 and 5
         // are added.
         while ((ItemButtons.Count - 1) <= type)

@@ -13,7 +13,7 @@ public class MuteUnmute : MonoBehaviour
 	public void RecheckMute()
 	{
 		// The saved setting is 1 when muted; any other value counts as unmuted.
-		muted=(PlayerPrefs.GetInt ("muted",0)==1)?true:false;
+		muted=PlayerPrefs.GetInt ("muted",0)==1;
 		if(muted)
 		{
 			buttonImage.sprite=mutedsprt;
@@ -30,7 +30,7 @@ public class MuteUnmute : MonoBehaviour
 	{
 		muted = !muted;
 		AudioListener.pause = muted;
-		PlayerPrefs.SetInt ("muted", muted == true? 1:0);
+		PlayerPrefs.SetInt ("muted", muted? 1:0);
 		if(muted)
 		{
 			buttonImage.sprite=mutedsprt;

@@ -149,8 +149,8 @@ public class OverclockManager : MonoBehaviour
 			OCChancetxt.color=RedColor;
 		}
 		OCSlider.maxValue=OCLimit;
-		WonOverclock.gameObject.SetActive(false);
-		LostOverclock.gameObject.SetActive(false);
+		WonOverclock.SetActive(false);
+		LostOverclock.SetActive(false);
 		int newPower=Power;
 		// Power draw rises by 22 percent of the overclock for a processor, 40 percent for a
 		// graphics card and 3 percent for memory; the first two are chosen by slot.
@@ -223,14 +223,14 @@ public class OverclockManager : MonoBehaviour
 					break;
 				}
 				AllItems.instance.SaveItemSlots();
-				WonOverclock.gameObject.SetActive(true);
+				WonOverclock.SetActive(true);
 				PartSpecsScript.PartSpecs(InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot],true,false,true);
 			}
 			else
 			{
 				// A failed overclock destroys the part in that slot.
 				InventoryScript.DeletePartFromSlot(SelectedSlot);
-				LostOverclock.gameObject.SetActive(true);
+				LostOverclock.SetActive(true);
 			}
 		}
 

@@ -527,7 +527,7 @@ public class RepresentPC : MonoBehaviour
                 }
                 else if(slot == 1 || slot == 7 || slot == 8 || slot == 9 || slot == 10 || slot == 11)
                 {
-                    PCOneParts[slot].gameObject.SetActive(false);
+                    PCOneParts[slot].SetActive(false);
                 }
                 // The case and skin are excluded because slots 6 and 12 are drawn on indices 12 to
                 // 15 instead of their own index.
@@ -577,7 +577,7 @@ public class RepresentPC : MonoBehaviour
                 }
                 else if (slot == 1 || slot == 7 || slot == 8 || slot == 9 || slot == 10 || slot == 11)
                 {
-                    PCTwoParts[slot].gameObject.SetActive(false);
+                    PCTwoParts[slot].SetActive(false);
                 }
                 if (slot != 6 && slot != 12)
                 {
@@ -625,7 +625,7 @@ public class RepresentPC : MonoBehaviour
                 }
                 else if (slot == 1 || slot == 7 || slot == 8 || slot == 9 || slot == 10 || slot == 11)
                 {
-                    PCThreeParts[slot].gameObject.SetActive(false);
+                    PCThreeParts[slot].SetActive(false);
                 }
                 if (slot != 6 && slot != 12)
                 {

@@ -131,14 +131,14 @@ public class RepresentPC2 : MonoBehaviour
             }
             // CPUSocket must stay below CPUSockets.Length; the largest value assigned is 9, so the
             // array needs at least 10 entries.
-            CPUSockets[CPUSocket].gameObject.SetActive(true);
+            CPUSockets[CPUSocket].SetActive(true);
             if (AllItems.instance.ItemsInSlots[selectedPC][5] != null && AllItems.instance.ItemsInSlots[selectedPC][5].type != -1) // CPU
                 CPUSockets[CPUSocket].GetComponent<Image>().sprite = ItemPrefs.CPUPrefabs[AllItems.instance.ItemsInSlots[selectedPC][5].index].GetComponent<Image>().sprite;
             else
                 CPUSockets[CPUSocket].GetComponent<Image>().sprite = EmptySprite;
 
             if (SocketUP != 100)
-                SocketsUP[SocketUP].gameObject.SetActive(true);
+                SocketsUP[SocketUP].SetActive(true);
 
 
             // Picks which RAM layout to show for the board; values go up to 3, so RAMs needs at
@@ -216,7 +216,7 @@ public class RepresentPC2 : MonoBehaviour
                     RAMSockets = 1;
                     break;
             }
-            RAMs[RAMSockets].gameObject.SetActive(true);
+            RAMs[RAMSockets].SetActive(true);
 
             // RAM slots 1, 7, 8, 9, 10 and 11 map in that order onto children 0 to 5 of the chosen
             // layout, which therefore needs six children.
@@ -327,7 +327,7 @@ public class RepresentPC2 : MonoBehaviour
                     GPUSocket = 1;
                     break;
             }
-            GPUs[GPUSocket].gameObject.SetActive(true);
+            GPUs[GPUSocket].SetActive(true);
             if (AllItems.instance.ItemsInSlots[selectedPC][0] != null && AllItems.instance.ItemsInSlots[selectedPC][0].type != -1) // GPU
                 GPUs[GPUSocket].GetComponent<Image>().sprite = ItemPrefs.GPUPrefabs[AllItems.instance.ItemsInSlots[selectedPC][0].index].GetComponent<GraphicsCardInfo>().OtherViewSprite;
             else

@@ -112,13 +112,13 @@ public class SpecsManager : MonoBehaviour
             // blanked so fewer rows for a new part leave no old text.
             if (SpecsPart1.transform.childCount > a)
             {
-                Names[a] = SpecsPart1.transform.GetChild(a).transform.GetChild(0).GetChild(0).GetComponent<Text>();
+                Names[a] = SpecsPart1.transform.GetChild(a).GetChild(0).GetChild(0).GetComponent<Text>();
                 Names[a].text = string.Empty;
             }
 
             if (SpecsPart1.transform.childCount > a)
             {
-                Specs[a] = SpecsPart1.transform.GetChild(a).transform.GetChild(0).GetChild(1).GetComponent<Text>();
+                Specs[a] = SpecsPart1.transform.GetChild(a).GetChild(0).GetChild(1).GetComponent<Text>();
                 Specs[a].text = string.Empty;
             }
             else
@@ -300,7 +300,7 @@ public class SpecsManager : MonoBehaviour
         {
             if (SpecsPart1.transform.childCount > a)
             {
-                Names[a] = SpecsPart1.transform.GetChild(a).transform.GetChild(1).GetComponent<Text>();
+                Names[a] = SpecsPart1.transform.GetChild(a).GetChild(1).GetComponent<Text>();
                 // All rows are shown first because earlier calls may have hidden some; each type
                 // then hides those it leaves unused.
                 Names[a].transform.parent.gameObject.SetActive(true);
@@ -308,7 +308,7 @@ public class SpecsManager : MonoBehaviour
 
             if (SpecsPart1.transform.childCount > a)
             {
-                Specs[a] = SpecsPart1.transform.GetChild(a).transform.GetChild(0).GetComponent<Text>();
+                Specs[a] = SpecsPart1.transform.GetChild(a).GetChild(0).GetComponent<Text>();
                 Specs[a].transform.parent.gameObject.SetActive(true);
             }
             else

@@ -265,7 +265,7 @@ public partial class spawnParts : MonoBehaviour
                 // child. Because of this, each itemSlot must have a Text at child index 1.
                 pavadinimas.enabled = false;
                 // GetChild(1) depends on the itemSlot prefab's child order.
-                slot.gameObject.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
+                slot.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
                 ebuyScript = slot.GetComponent<ebuy>();
                 string f1, f2;
                 // Boolean features are shown as "+" or "-".
@@ -392,7 +392,7 @@ public partial class spawnParts : MonoBehaviour
                 vaizdo.gameObject.transform.localPosition = new Vector3(-222, -4, 0);
                 Text pavadinimas = vaizdo.gameObject.transform.GetComponentInChildren<Text>();
                 pavadinimas.enabled = false;
-                slot.gameObject.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
+                slot.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
                 ebuyScript = slot.GetComponent<ebuy>();
                 slot.GetComponentInChildren<Text>().text = "显存: " + vaizdo.VRAM + " MB" + "\n频率: " + vaizdo.ClockSpeed + " MHz" + "\n着色器核心: " + vaizdo.ShaderCores + "\n带宽: " + vaizdo.Bandwidth + " GB/sec" + "\n接口: " + vaizdo.MemoryType + "\n功率: " + vaizdo.GetComponent<PowerInfo>().Power + " W";
             }
@@ -492,7 +492,7 @@ public partial class spawnParts : MonoBehaviour
                 motka.gameObject.transform.localPosition = new Vector3(-222, -4, 0);
                 Text pavadinimas = motka.gameObject.transform.GetComponentInChildren<Text>();
                 pavadinimas.enabled = false;
-                slot.gameObject.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
+                slot.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
                 ebuyScript = slot.GetComponent<ebuy>();
                 string f1, f2;
                 if (motka.CPUOverclocking == true)
@@ -609,7 +609,7 @@ public partial class spawnParts : MonoBehaviour
                 ramai.GetComponent<RectTransform>().sizeDelta = new Vector2(282, 248);
                 Text pavadinimas = ramai.gameObject.transform.GetComponentInChildren<Text>();
                 pavadinimas.enabled = false;
-                slot.gameObject.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
+                slot.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
                 ebuyScript = slot.GetComponent<ebuy>();
                 slot.GetComponentInChildren<Text>().text = "类型: " + ramai.Type + "\n容量: " + ramai.Capacity + " GB" + "\n频率: " + ramai.Frequency + " MHZ" + "\n功率: " + ramai.GetComponent<PowerInfo>().Power + " W";
             }
@@ -707,7 +707,7 @@ public partial class spawnParts : MonoBehaviour
                 data.gameObject.transform.localPosition = new Vector3(-222, -4, 0);
                 Text pavadinimas = data.gameObject.transform.GetComponentInChildren<Text>();
                 pavadinimas.enabled = false;
-                slot.gameObject.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
+                slot.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
                 ebuyScript = slot.GetComponent<ebuy>();
                 string temp = string.Empty;
                 // StorageInGB chooses the unit label only. The Storage number is shown as stored.
@@ -826,7 +826,7 @@ public partial class spawnParts : MonoBehaviour
                 psu.gameObject.transform.localPosition = new Vector3(-200, -4, 0);
                 Text pavadinimas = psu.gameObject.transform.GetComponentInChildren<Text>();
                 pavadinimas.enabled = false;
-                slot.gameObject.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
+                slot.transform.GetChild(1).GetComponent<Text>().text = pavadinimas.text;
                 ebuyScript = slot.GetComponent<ebuy>();
                 slot.GetComponentInChildren<Text>().text = "功率: " + psu.MaximumPower + "W";
             }
