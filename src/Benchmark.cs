@@ -180,7 +180,7 @@ public class Benchmark : MonoBehaviour
                     // Extra RAM is only tried when at least 20 of budget is left. The "== 0"
                     // branch is never reached here, because this block runs only when BudgetLimit
                     // != 0.
-                    if ((BenchmarkInfo.BudgetLimit - Opponents[i].Budget >= 20 || BenchmarkInfo.BudgetLimit == 0))
+                    if (BenchmarkInfo.BudgetLimit - Opponents[i].Budget >= 20 || BenchmarkInfo.BudgetLimit == 0)
                     {
                         // Slot 0 holds the base stick, so extra sticks fill slots 1 .. DIMMs-1.
                         for (int a = 1; a < Opponents[i].Motherboard.DIMMs; a++)
